@@ -268,7 +268,7 @@ namespace Intel.Security.Erm.Common.ContentProtection
                         }
                     default:
                         {
-                            return this.GetRmsServiceLocation(serviceType);
+                            return this.GetRmsServiceLocation((SERVICE_TYPE)serviceType);
                         }
                 }
             }
