@@ -13,7 +13,7 @@ namespace Security.Tests
     /// </summary>
     internal static class TestEnvironment
     {
-        public const string Email = "reader@example.test";
+        public static readonly string Email = "reader@example.test";
         public static readonly string Root = Path.Combine(Path.GetTempPath(), "security-tests-" + Guid.NewGuid().ToString("N"));
 
         static TestEnvironment()
@@ -22,6 +22,8 @@ namespace Security.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
             Environment.SetEnvironmentVariable("LocalAppData", Path.Combine(Root, "local"));
             Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", Email);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(Root, "eventlog"));
         }
 
         public static string NewFolder(string name)

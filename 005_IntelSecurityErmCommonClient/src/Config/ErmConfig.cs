@@ -1,6 +1,5 @@
 using System;
 using Intel.Security.Erm.Common.Client;
-using Intel.Security.Erm.Common.Client.Policy;
 
 namespace Intel.Security.Erm.Common.Client.Config
 {

@@ -319,7 +319,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             {
                 // Owner rights are skipped and so never set the expiry; the first other right with
                 // an end date decides it and ends the loop.
-                if (right.Right != EnterpriseRightsEnum.Owner && right.DateUntil != EnterprisePolicyConstants.DateNotSet)
+                if (right.Right != EnterpriseRightsEnum.OWNER && right.DateUntil != EnterprisePolicyConstants.DateNotSet)
                 {
                     dtReturn = right.DateUntil;
                     // A non-Local date is returned as it is; only a Local one is turned into UTC.
@@ -408,10 +408,10 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 {
                     // Owner is checked first because it implies every right; ViewOnly is the
                     // lowest right that still lets the document open.
-                    hasRights = user.HasRights(EnterpriseRightsEnum.Owner);
+                    hasRights = user.HasRights(EnterpriseRightsEnum.OWNER);
                     if (!hasRights)
                     {
-                        hasRights = user.HasRights(EnterpriseRightsEnum.ViewOnly);
+                        hasRights = user.HasRights(EnterpriseRightsEnum.VIEW);
                     }
                 }
                 
@@ -779,8 +779,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             if (user != null)
             {
                 // Owner grants every right, so each check accepts it besides the specific right.
-                if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                    user.HasRights(EnterpriseRightsEnum.ViewOnly))
+                if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                    user.HasRights(EnterpriseRightsEnum.VIEW))
                     return true;
             }
             return false;
@@ -795,8 +795,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
             if (user != null)
             {
-                if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                    user.HasRights(EnterpriseRightsEnum.View))
+                if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                    user.HasRights(EnterpriseRightsEnum.EDIT))
                     return true;
             }
             return false;
@@ -811,8 +811,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
             if (user != null)
             {
-                if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                    user.HasRights(EnterpriseRightsEnum.Save))
+                if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                    user.HasRights(EnterpriseRightsEnum.EXPORT))
                     return true;
             }
 
@@ -828,15 +828,15 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
         {
             //check the content application specfic data
             bool hadAppSpecFullControl = this.HasApplicationSpecificPermission(Constants.KEY_MSODFLTUSER,
-                (EnterpriseRightsEnum.Copy).ToString());
+                (EnterpriseRightsEnum.EXTRACT).ToString());
 
             if (!hadAppSpecFullControl)
             {
                 IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
                 if (user != null)
                 {
-                    if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                        user.HasRights(EnterpriseRightsEnum.Copy))
+                    if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                        user.HasRights(EnterpriseRightsEnum.EXTRACT))
                         return true;
                 }
             }
@@ -856,15 +856,15 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
         {
             //check the content application specfic data
             bool hadAppSpecFullControl = this.HasApplicationSpecificPermission(Constants.KEY_MSODFLTUSER,
-                (EnterpriseRightsEnum.Print).ToString());
+                (EnterpriseRightsEnum.PRINT).ToString());
 
             if (!hadAppSpecFullControl)
             {
                 IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
                 if (user != null)
                 {
-                    if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                        user.HasRights(EnterpriseRightsEnum.Print))
+                    if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                        user.HasRights(EnterpriseRightsEnum.PRINT))
                         return true;
                 }
             }
@@ -894,14 +894,14 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
         {
             //check the content application specfic data
             bool hadAppSpecFullControl = this.HasApplicationSpecificPermission(Constants.KEY_MSODFLTUSER,
-                (EnterpriseRightsEnum.Programmatic).ToString());
+                (EnterpriseRightsEnum.OBJMODEL).ToString());
             if (!hadAppSpecFullControl)
             {
                 IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
                 if (user != null)
                 {
-                    if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                        user.HasRights(EnterpriseRightsEnum.Programmatic))
+                    if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                        user.HasRights(EnterpriseRightsEnum.OBJMODEL))
                         return true;
                 }
             }
@@ -922,7 +922,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
             if (user != null)
             {
-                if (user.HasRights(EnterpriseRightsEnum.Owner))
+                if (user.HasRights(EnterpriseRightsEnum.OWNER))
                     return true;
             }
 
@@ -938,8 +938,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
             if (user != null)
             {
-                if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                    user.HasRights(EnterpriseRightsEnum.ViewCredentials))
+                if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                    user.HasRights(EnterpriseRightsEnum.VIEWRIGHTSDATA))
                     return true;
             }
 
@@ -955,8 +955,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
             if (user != null)
             {
-                if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                    user.HasRights(EnterpriseRightsEnum.Forward))
+                if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                    user.HasRights(EnterpriseRightsEnum.FORWARD))
                     return true;
             }
 
@@ -972,8 +972,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
             if (user != null)
             {
-                if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                    user.HasRights(EnterpriseRightsEnum.Reply))
+                if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                    user.HasRights(EnterpriseRightsEnum.REPLY))
                     return true;
             }
 
@@ -989,8 +989,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             IEnterprisePolicyUser user = GetPolicyTemplateUser(emailAddr);
             if (user != null)
             {
-                if (user.HasRights(EnterpriseRightsEnum.Owner) ||
-                    user.HasRights(EnterpriseRightsEnum.ReplyAll))
+                if (user.HasRights(EnterpriseRightsEnum.OWNER) ||
+                    user.HasRights(EnterpriseRightsEnum.REPLYALL))
                     return true;
             }
 
@@ -1072,7 +1072,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             if (user == null)
             {
                 IEnterpriseContentRights rights = new PermissionsPolicyUserRights(
-                    new PermissionsPolicyUserRight(EnterpriseRightsEnum.ViewOnly));
+                    new PermissionsPolicyUserRight(EnterpriseRightsEnum.VIEW));
                 user = new PermissionsPolicyUser(emailAddr, rights);
                 Permissions.PolicyTemplateUsers.Add(user);
             }
@@ -1080,7 +1080,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
         }
 
         //Get permission based on application specific data
-        //input: key: Key name, MSODFLTUSER, value: EnterpriseRightsEnum.Programmatic.ToString() or EnterpriseRightsEnum.Print.ToString()
+        //input: key: Key name, MSODFLTUSER, value: EnterpriseRightsEnum.OBJMODEL.ToString() or EnterpriseRightsEnum.PRINT.ToString()
         //output: return true if both key and value exist in application specific data
         public bool HasApplicationSpecificPermission(string key, string value)
         {

@@ -2618,7 +2618,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 
                 // The protecting identity is seeded with the view right, and rights requests are
                 // addressed to its mail address.
-                IEnterpriseContentRights rights = new PermissionsPolicyUserRights(new PermissionsPolicyUserRight(EnterpriseRightsEnum.ContentRightView));
+                IEnterpriseContentRights rights = new PermissionsPolicyUserRights(new PermissionsPolicyUserRight(EnterpriseRightsEnum.VIEW));
                
                 ErmHelper.Permissions.PolicyTemplateUsers.Add(new PermissionsPolicyUser(ErmHelper.ProtectionIdentity.EmailIdentity, rights)); //add default rights for identity with content view right 
                 ErmHelper.Permissions.RightsRequestUrl = string.Format("mailto:{0}", ErmHelper.ProtectionIdentity.EmailIdentity);

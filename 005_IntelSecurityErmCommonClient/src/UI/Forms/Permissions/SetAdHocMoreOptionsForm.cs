@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-using Intel.Security.Erm.Common.Client.Controller;
-using Intel.Security.Erm.Common.Client.Diagnostics;
 using Intel.Security.Erm.Common.Policy;
 
 namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
@@ -76,7 +74,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
             {
                 if (UserAccessLevel.GetAccessLevelIgnoreExpiration(eu).Equals("Read"))
                 {
-                    if (eu.HasRightsIgnoreExpiration(EnterpriseRightsEnum.Extract))
+                    if (eu.HasRightsIgnoreExpiration(EnterpriseRightsEnum.EXTRACT))
                     {
                         return true;
                     }
@@ -111,7 +109,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
             DateTime dt = dtDefault;
             foreach (IEnterpriseContentRight ecr in contentRights)
             {
-                if (ecr.Right != EnterpriseRightsEnum.View)
+                if (ecr.Right != EnterpriseRightsEnum.VIEW)
                 {
                     if (ecr.DateUntil != EnterprisePolicyConstants.DateNotSet)
                     {
@@ -280,7 +278,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                 //Only add when the user does not have any rights
                 foreach (IEnterprisePolicyUser eu in users)
                 {
-                    if (!eu.HasRights(EnterpriseRightsEnum.View))
+                    if (!eu.HasRights(EnterpriseRightsEnum.VIEW))
                     {
                         eu.ContentRights.Add(new PermissionsPolicyUserRight(_permission));
                     }
@@ -421,7 +419,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
             foreach (IEnterprisePolicyUser eu in mPolicy.PolicyTemplateUsers)
             {
                 // Content Viewer
-                if (EnterpriseRightsEnum.View == eu.ContentRights.EffectiveRightsMask)
+                if (EnterpriseRightsEnum.VIEW == eu.ContentRights.EffectiveRightsMask)
                 {
                     // user has neither modify nor extract rights - don't try to remove the rights
                     continue;

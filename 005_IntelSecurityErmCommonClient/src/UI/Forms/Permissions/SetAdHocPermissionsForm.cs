@@ -85,7 +85,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                     // Enabling with an empty policy adds the current user with no rights, so the
                     // policy is restricted and the owner entry exists. This entry is kept by
                     // RemoveReadAndChangeLevelUsers and skipped by the date loop in AddUserInputs.
-                    mPolicy.PolicyTemplateUsers.Add(new PermissionsPolicyUser(mAppContext.UserIdentity, new PermissionsPolicyUserRights(new PermissionsPolicyUserRight(EnterpriseRightsEnum.None))));
+                    mPolicy.PolicyTemplateUsers.Add(new PermissionsPolicyUser(mAppContext.UserIdentity, new PermissionsPolicyUserRights(new PermissionsPolicyUserRight(EnterpriseRightsEnum.NONE))));
                 }
                 // Change for Everyone covers Read too, so both boxes and the Read buttons are
                 // disabled. btnAddChangeEveryone stays enabled so it can be toggled back.
@@ -243,7 +243,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
 
                         // Read is only the starting right for a new entry. SetAccessLevel then
                         // applies the requested level.
-                        IEnterprisePolicyUser policyUser = GetPolicyUser(selectedObjects[i].Upn, EnterpriseRightsEnum.Read);
+                        IEnterprisePolicyUser policyUser = GetPolicyUser(selectedObjects[i].Upn, EnterpriseRightsEnum.VIEW);
 
                         UserAccessLevel.SetAccessLevel(policyUser, accessLevel);
                     }
@@ -390,7 +390,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                 curAccLevel = UserAccessLevel.GetAccessLevelIgnoreExpiration(policyUser);
 
                 if ((curAccLevel.Equals("Read"))
-                    && policyUser.HasRightsIgnoreExpiration(EnterpriseRightsEnum.WholeDocumentCopyAllowed))
+                    && policyUser.HasRightsIgnoreExpiration(EnterpriseRightsEnum.EXTRACT))
                 {
                     return true;
                 }
@@ -490,7 +490,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                     // The box shows "Everyone", but the policy stores that principal as "ANYONE".
                     sEmail = (userAccessLevel.Name.Equals("Everyone")) ? "ANYONE" : userAccessLevel.Name;
                     
-                    policyUser = GetPolicyUser(sEmail, EnterpriseRightsEnum.Read);
+                    policyUser = GetPolicyUser(sEmail, EnterpriseRightsEnum.VIEW);
 
                     UserAccessLevel.SetAccessLevel(policyUser, userAccessLevel.AccessLevel);
                 }
@@ -507,7 +507,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                 {
                     sEmail = (userAccessLevel.Name.Equals("Everyone")) ? "ANYONE" : userAccessLevel.Name;
 
-                    policyUser = GetPolicyUser(sEmail, EnterpriseRightsEnum.Edit);
+                    policyUser = GetPolicyUser(sEmail, EnterpriseRightsEnum.EDIT);
 
                     UserAccessLevel.SetAccessLevel(policyUser, userAccessLevel.AccessLevel);
                 }
@@ -523,7 +523,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                 {
                     // Entries with no rights, such as the placeholder owner entry, keep their
                     // dates. The dates apply to every other entry, not only those from the boxes.
-                    if (curPolicyUser.ContentRights.EffectiveRightsMask != EnterpriseRightsEnum.None)
+                    if (curPolicyUser.ContentRights.EffectiveRightsMask != EnterpriseRightsEnum.NONE)
                     {
                         foreach (IEnterpriseContentRight cr in curPolicyUser.ContentRights)
                         {
@@ -1042,7 +1042,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
             }
             else
             {
-                GetPolicyUser("ANYONE", EnterpriseRightsEnum.Read);
+                GetPolicyUser("ANYONE", EnterpriseRightsEnum.VIEW);
                 SetPermissionDisplayElements();
                 btnAddReadUser.Enabled = txtReadUsers.Enabled = false;
             }
@@ -1079,7 +1079,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                 // new ANYONE entry start with Edit.
                 mPolicy.PolicyTemplateUsers.RemoveUser("ANYONE");
                 
-                GetPolicyUser("ANYONE", EnterpriseRightsEnum.Edit);
+                GetPolicyUser("ANYONE", EnterpriseRightsEnum.EDIT);
 
                 SetPermissionDisplayElements();
                 SetProtectionUIElements(false);
