@@ -33,32 +33,32 @@ namespace ErmExternalUserConfig
             {
                 // Only undefined settings are switched on; a value already set or explicitly
                 // cleared is left as it is.
-                if (Intel.Security.Erm.Common.Client.Config.AdrmsConfig.RightsManagement == Intel.Security.Erm.Common.Client.Config.PropertyState.IsUndefined)
-                    Intel.Security.Erm.Common.Client.Config.AdrmsConfig.RightsManagement = Intel.Security.Erm.Common.Client.Config.PropertyState.IsSet;
+                if (Intel.Security.Erm.Common.Client.Config.AdrmsConfig.RightsManagement == Intel.Security.Erm.Common.Client.Config.PropertyState.Disabled)
+                    Intel.Security.Erm.Common.Client.Config.AdrmsConfig.RightsManagement = Intel.Security.Erm.Common.Client.Config.PropertyState.Enabled;
 
-                if (Intel.Security.Erm.Common.Client.Config.AdrmsConfig.AdminTemplatePath == Intel.Security.Erm.Common.Client.Config.PropertyState.IsUndefined)
-                    Intel.Security.Erm.Common.Client.Config.AdrmsConfig.AdminTemplatePath = Intel.Security.Erm.Common.Client.Config.PropertyState.IsSet;
+                if (Intel.Security.Erm.Common.Client.Config.AdrmsConfig.AdminTemplatePath == Intel.Security.Erm.Common.Client.Config.PropertyState.Disabled)
+                    Intel.Security.Erm.Common.Client.Config.AdrmsConfig.AdminTemplatePath = Intel.Security.Erm.Common.Client.Config.PropertyState.Enabled;
 
                 // Passport certification is cleared only when set, leaving any other state
                 // untouched.
-                if (Intel.Security.Erm.Common.Client.Config.AdrmsConfig.PassportCertification == Intel.Security.Erm.Common.Client.Config.PropertyState.IsSet)
-                    Intel.Security.Erm.Common.Client.Config.AdrmsConfig.PassportCertification = Intel.Security.Erm.Common.Client.Config.PropertyState.IsUndefined;
+                if (Intel.Security.Erm.Common.Client.Config.AdrmsConfig.PassportCertification == Intel.Security.Erm.Common.Client.Config.PropertyState.Enabled)
+                    Intel.Security.Erm.Common.Client.Config.AdrmsConfig.PassportCertification = Intel.Security.Erm.Common.Client.Config.PropertyState.Disabled;
             }
 
-            if (Intel.Security.Erm.Common.Client.Config.AdrmsConfig.TrustedSite == Intel.Security.Erm.Common.Client.Config.PropertyState.IsUndefined)
-                Intel.Security.Erm.Common.Client.Config.AdrmsConfig.TrustedSite = Intel.Security.Erm.Common.Client.Config.PropertyState.IsSet;
+            if (Intel.Security.Erm.Common.Client.Config.AdrmsConfig.TrustedSite == Intel.Security.Erm.Common.Client.Config.PropertyState.Disabled)
+                Intel.Security.Erm.Common.Client.Config.AdrmsConfig.TrustedSite = Intel.Security.Erm.Common.Client.Config.PropertyState.Enabled;
 
             // Runs on every start, so it must tolerate an existing directory.
             Intel.Security.Erm.Common.Client.Config.AdrmsConfig.CreateRmsDrmDirectory();
 
             //Correction Repair - verify IconOverlay exists
             if (!Intel.Security.Erm.Common.Client.Config.AdrmsConfig.IconOverlayExists())
-                Intel.Security.Erm.Common.Client.Config.AdrmsConfig.IconOverlay = Intel.Security.Erm.Common.Client.Config.PropertyState.IsUndefined;
+                Intel.Security.Erm.Common.Client.Config.AdrmsConfig.IconOverlay = Intel.Security.Erm.Common.Client.Config.PropertyState.Disabled;
 
             // Resetting to undefined when the overlay is missing returns it to the state other
             // setup treats as not yet configured.
             if (!Intel.Security.Erm.Common.Client.Config.AdrmsConfig.IconOverlayNetworkDrivesExists())
-                Intel.Security.Erm.Common.Client.Config.AdrmsConfig.IconOverlayNetworkDrives = Intel.Security.Erm.Common.Client.Config.PropertyState.IsUndefined;
+                Intel.Security.Erm.Common.Client.Config.AdrmsConfig.IconOverlayNetworkDrives = Intel.Security.Erm.Common.Client.Config.PropertyState.Disabled;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
+using Intel.Security.Erm.Common.Client.UI.Forms.Permissions;
 using Intel.Security.Erm.Common.ContentProtection;
 using Intel.Security.Erm.Common.ContentProtection.Policy;
 using Intel.Security.Erm.Common.IO;
@@ -93,6 +94,26 @@ namespace Security.Tests
                     drm.DeleteValue("AdminTemplatePath", false);
                 }
             }
+        }
+
+        [Fact]
+        public void AdHocPolicyBecomesATemplateThatProtects()
+        {
+            var policy = new PermissionsPolicy { RightsRequestUrl = "mailto:owner@example.test", ContentExpirationDate = DateTime.Now.AddDays(30) };
+            policy.PolicyTemplateUsers.Add(new PermissionsPolicyUser("team@example.test", new PermissionsPolicyUserRights(
+                new PermissionsPolicyUserRight(EnterpriseRightsEnum.VIEW), new PermissionsPolicyUserRight(EnterpriseRightsEnum.PRINT))));
+            policy.ApplicationSpecificData["NOLICCACHE"] = "1";
+
+            IEnterpriseXrMLPolicy template = _session.Policies.CreateXrMLPolicyTemplate(_identity, policy);
+            Assert.False(string.IsNullOrEmpty(template.PolicyUniqueIdentifier));
+            Assert.Equal("1", template.ApplicationSpecificData["NOLICCACHE"]);
+
+            UnprotectedStreamResult result = Unprotect(ProtectWithTemplate(template.XrML), _identity);
+            IEnterprisePolicyUser team = result.PolicyUsers["team@example.test"];
+            Assert.True(team.HasRights(EnterpriseRightsEnum.VIEW | EnterpriseRightsEnum.PRINT));
+            Assert.Equal(policy.ContentExpirationDate.Date, team.ContentRights[0].DateUntil.Date);
+            Assert.False(result.PolicyInformation.IsOfficialTemplate);
+            Assert.Equal("mailto:owner@example.test", result.PolicyInformation.RightsRequestUrl);
         }
 
         [Fact]

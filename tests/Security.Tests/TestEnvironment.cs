@@ -24,6 +24,8 @@ namespace Security.Tests
             Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", Email);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(Root, "eventlog"));
+            // An Office version, as the configuration reads it once per process.
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Common\DRM").Close();
         }
 
         public static string NewFolder(string name)
