@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.ServiceProcess;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Security;
@@ -13,18 +12,12 @@ using System.Diagnostics;
 using Intel.Security.Erm.AuthentiCode;
 using Intel.Security.Erm.Common;
 using Intel.Security.Erm.Common.IO;
-using Intel.Security.Erm.Common.Config;
 using Intel.Security.Erm.Common.Client;
 using Intel.Security.Erm.Common.Client.UI;
-using Intel.Security.Erm.Common.Client.UI.Forms.About;
-using Intel.Security.Erm.Common.Client.UI.Forms.Common;
 using Intel.Security.Erm.Common.Client.UI.Forms.Protection;
-using Intel.Security.Erm.Common.Client.UI.Forms.Settings;
 using Intel.Security.Erm.Common.Client.UI.Forms.Permissions;
 using Intel.Security.Erm.Common.ContentProtection;
-using Intel.Security.Erm.Common.ContentProtection.Authentication;
 using Intel.Security.Erm.Common.ContentProtection.Policy;
-using Intel.Security.Erm.Common.ServiceProcess;
 using Intel.Security.Erm.Common.Policy;
 
 namespace Intel.Security.Erm.Client.ErmPDFViewer

@@ -10,7 +10,6 @@ using Intel.Security.Erm.Common;
 using Intel.Security.Erm.Common.ContentProtection;
 using Intel.Security.Erm.Common.ContentProtection.Policy;
 using Intel.Security.Erm.Common.Policy;
-using Intel.Security.Erm.Common.Client.UI.Forms.Extensions;
 using Intel.Security.Erm.Common.Client.UI.Forms.Protection;
 using Intel.Security.Erm.Common.Client.UI.Forms.Permissions;
 using Intel.Security.Erm.Client.ErmPDFViewer.Forms;
@@ -1861,13 +1860,13 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
 
         /// <summary>
         /// Case-insensitive substring test against the current user's Internet cache folder, so any
-        /// file anywhere beneath it counts.
+        /// file anywhere beneath it counts. An empty cache folder (none on this platform) matches no file.
         /// </summary>
         private bool IsOpenedFromTempInternetCahce(string inFName)
         {
             bool ok = false;
             string temporaryFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache).ToLower();
-            ok = (inFName.ToLower().Contains(temporaryFolder));
+            ok = (temporaryFolder.Length > 0 && inFName.ToLower().Contains(temporaryFolder));
 
             return ok;
         }
@@ -2091,7 +2090,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
         {
             bool ok = true;
             string temporaryFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache).ToLower();
-            if (outFName.ToLower().Contains(temporaryFolder))
+            // An empty cache folder (none on this platform) matches no file.
+            if (temporaryFolder.Length > 0 && outFName.ToLower().Contains(temporaryFolder))
             {
                 string filename = Path.GetFileName(outFName);
                 string message = string.Format("The file ({0}) you are about to save resides in a temporary 'Internet Cache' folder. If this file is not checked-out (by you, on this machine) in Sharepoint, these changes will NOT BE SAVED on the SharePoint site.\n\nSave to the temporary folder anyway?\n\n(Tip: You must check-out the file before making changes to files stored in SharePoint)", filename);
@@ -2397,12 +2397,12 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
 
         private void toolStripMenuItemSinglePage_Click(object sender, EventArgs e)
         {
-            axEvviriaReaderSDK1.SetLayoutShowMode(BrowseMode.FBM_SinglePage, 1);
+            axEvviriaReaderSDK1.SetLayoutShowMode(BrowseMode.MODE_SINGLE, 1);
         }
 
         private void toolStripMenuItemContinuesPage_Click(object sender, EventArgs e)
         {
-            axEvviriaReaderSDK1.SetLayoutShowMode(BrowseMode.FBM_SinglePage, 0x50);
+            axEvviriaReaderSDK1.SetLayoutShowMode(BrowseMode.MODE_SINGLE, 0x50);
         }
 
         private void toolStripMenuItemZoomIn_Click(object sender, EventArgs e)
