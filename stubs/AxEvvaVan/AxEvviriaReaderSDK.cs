@@ -83,6 +83,7 @@ namespace AxEvvaVan
 
         public bool bDocumentModified { get; set; }
         public BrowseMode LayoutShowMode { get; private set; }
+        public short FacingCount { get; private set; }
         public bool BookmarkShown { get; private set; }
         public bool ToolBarShown { get; private set; }
         public bool TitleBarShown { get; private set; }
@@ -159,6 +160,7 @@ namespace AxEvvaVan
         public void SetLayoutShowMode(BrowseMode mode, short facingCount)
         {
             LayoutShowMode = mode;
+            FacingCount = facingCount;
             Invalidate();
         }
 

@@ -67,9 +67,24 @@ namespace Security.Tests
 
         /// <summary>
         /// Runs the action and answers each modal window it opens with the given result, returning
-        /// what each showed: the window's type, caption and message.
+        /// what each showed: the window's type, caption and texts.
         /// </summary>
         public static List<string> Answering(DialogResult answer, Action action)
+        {
+            return Answering(form => form.DialogResult = answer, action);
+        }
+
+        /// <summary>Runs the action and chooses the path in the file dialog it opens.</summary>
+        public static List<string> ChoosingFile(FileDialog dialog, string path, Action action)
+        {
+            return Answering(form =>
+            {
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            }, action);
+        }
+
+        private static List<string> Answering(Action<Form> answer, Action action)
         {
             var shown = new List<string>();
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -83,7 +98,7 @@ namespace Security.Tests
                         {
                             before.Add(form);
                             shown.Add(Describe(form));
-                            form.DialogResult = answer;
+                            answer(form);
                         }
                     }
                 };
@@ -95,9 +110,16 @@ namespace Security.Tests
 
         private static string Describe(Form form)
         {
-            string message = form.GetType().GetFields(All).Where(f => f.FieldType == typeof(string))
-                .Select(f => (string)f.GetValue(form)).Where(v => v != null).OrderByDescending(v => v.Length).FirstOrDefault();
-            return string.Format("{0}|{1}|{2}", form.GetType().Name, form.Text, message);
+            var texts = form.GetType().GetFields(All).Where(f => f.FieldType == typeof(string))
+                .Select(f => (string)f.GetValue(form)).Where(v => !string.IsNullOrEmpty(v)).ToList();
+            var controls = new Stack<Control>(form.Controls.Cast<Control>());
+            while (controls.Count > 0)
+            {
+                Control control = controls.Pop();
+                if (!string.IsNullOrEmpty(control.Text)) texts.Add(control.Text);
+                foreach (Control child in control.Controls) controls.Push(child);
+            }
+            return string.Format("{0}|{1}|{2}", form.GetType().Name, form.Text, string.Join("|", texts));
         }
     }
 }

@@ -40,12 +40,19 @@ namespace Intel.Security.Erm.Common.RegistryMonitor
             }
         }
 
+        /// <summary>Stops watching; returns once the watching thread has ended.</summary>
         public void Stop()
         {
+            Thread thread;
             lock (this)
             {
                 _stop = true;
+                thread = _thread;
                 _thread = null;
+            }
+            if (thread != null && thread != Thread.CurrentThread)
+            {
+                thread.Join();
             }
         }
 
