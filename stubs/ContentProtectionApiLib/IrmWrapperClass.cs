@@ -117,32 +117,32 @@ namespace ContentProtectionApiLib
 
         public void ProtectStreamWithLicense(IStream inStream, out object outStream, string contentType, string signedIssuanceLicense, UseLicenses useLicenses)
         {
-            outStream = new MemoryComStream(Protect(MemoryComStream.ReadAll(inStream), PolicyTemplate.FromXrml(signedIssuanceLicense)));
+            outStream = new MemoryComStream(Protect(MemoryComStream.ReadAll(inStream), PolicyTemplate.FromXrml(signedIssuanceLicense), false));
         }
 
         public void ProtectStreamWithXrMLTemplate(IStream inStream, out object outStream, string xrml, string contentType)
         {
-            outStream = new MemoryComStream(Protect(MemoryComStream.ReadAll(inStream), PolicyTemplate.FromXrml(xrml)));
+            outStream = new MemoryComStream(Protect(MemoryComStream.ReadAll(inStream), PolicyTemplate.FromXrml(xrml), true));
         }
 
         public void ProtectStreamWithTemplate(IStream inStream, out object outStream, PolicyTemplate template, string contentType)
         {
-            outStream = new MemoryComStream(Protect(MemoryComStream.ReadAll(inStream), template));
+            outStream = new MemoryComStream(Protect(MemoryComStream.ReadAll(inStream), template, true));
         }
 
         public void ProtectFileWithXrMLTemplate(string sourceFile, string destFile, string xrml)
         {
-            File.WriteAllBytes(destFile, Protect(File.ReadAllBytes(sourceFile), PolicyTemplate.FromXrml(xrml)));
+            File.WriteAllBytes(destFile, Protect(File.ReadAllBytes(sourceFile), PolicyTemplate.FromXrml(xrml), true));
         }
 
         public void ProtectFileWithTemplate(string sourceFile, string destFile, PolicyTemplate template)
         {
-            File.WriteAllBytes(destFile, Protect(File.ReadAllBytes(sourceFile), template));
+            File.WriteAllBytes(destFile, Protect(File.ReadAllBytes(sourceFile), template, true));
         }
 
         public void ProtectFileWithLicense(string sourceFile, string destFile, string signedIssuanceLicense, UseLicenses useLicenses)
         {
-            File.WriteAllBytes(destFile, Protect(File.ReadAllBytes(sourceFile), PolicyTemplate.FromXrml(signedIssuanceLicense)));
+            File.WriteAllBytes(destFile, Protect(File.ReadAllBytes(sourceFile), PolicyTemplate.FromXrml(signedIssuanceLicense), false));
         }
 
         /// <summary>
@@ -200,25 +200,32 @@ namespace ContentProtectionApiLib
             }
         }
 
-        private byte[] Protect(byte[] content, PolicyTemplate policy)
+        /// <summary>
+        /// Writes the container. A new policy records the protecting identity as OWNER; a license
+        /// keeps the owners it already names.
+        /// </summary>
+        private byte[] Protect(byte[] content, PolicyTemplate policy, bool recordOwner)
         {
             if (IsContainer(content))
             {
                 throw new COMException("File is already protected", E_ALREADY_PROTECTED);
             }
 
-            string owner = CurrentIdentity().EmailIdentity;
-            PolicyTemplateUser user = policy.PolicyTemplateUsers.Find(u => string.Equals(u.UserId, owner, StringComparison.OrdinalIgnoreCase));
-            if (user == null)
+            if (recordOwner)
             {
-                user = policy.PolicyTemplateUsers.AddPolicyTemplateUser();
-                user.UserId = owner;
-                user.UserIdType = "Internet-Email";
-            }
-            if (!user.Rights.Exists(r => r.RightName == "OWNER"))
-            {
-                ContentRight right = user.Rights.AddContentRight();
-                right.RightName = "OWNER";
+                string owner = CurrentIdentity().EmailIdentity;
+                PolicyTemplateUser user = policy.PolicyTemplateUsers.Find(u => string.Equals(u.UserId, owner, StringComparison.OrdinalIgnoreCase));
+                if (user == null)
+                {
+                    user = policy.PolicyTemplateUsers.AddPolicyTemplateUser();
+                    user.UserId = owner;
+                    user.UserIdType = "Internet-Email";
+                }
+                if (!user.Rights.Exists(r => r.RightName == "OWNER"))
+                {
+                    ContentRight right = user.Rights.AddContentRight();
+                    right.RightName = "OWNER";
+                }
             }
 
             byte[] contentKey;

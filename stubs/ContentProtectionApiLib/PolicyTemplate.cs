@@ -55,7 +55,7 @@ namespace ContentProtectionApiLib
             XmlElement descriptor = Append(Append(body, "DESCRIPTOR"), "OBJECT");
             Append(descriptor, "ID").InnerText = Id;
             Append(descriptor, "NAME").InnerText = string.Format("LCID {0}:NAME {1}:DESCRIPTION {2};",
-                CultureInfo.CurrentCulture.LCID, Text(Name, "Restricted"), Text(Description, "Only the listed users may use this content."));
+                CultureInfo.CurrentCulture.LCID, Text(Name, "Restricted Access"), Text(Description, "Permission is currently restricted. Only specified users can access this content."));
 
             if (!string.IsNullOrEmpty(RightsRequestUrl))
             {

@@ -84,7 +84,7 @@ namespace Security.Tests
             }, action);
         }
 
-        private static List<string> Answering(Action<Form> answer, Action action)
+        public static List<string> Answering(Action<Form> answer, Action action)
         {
             var shown = new List<string>();
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
