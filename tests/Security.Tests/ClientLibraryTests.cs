@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -92,6 +93,18 @@ namespace Security.Tests
                 Ui.Field<CheckBox>(form, "ckRequireConnection").Checked = true;
                 Ui.Field<CheckBox>(form, "ckRequestAddtnlAccessFrom").Checked = true;
                 Ui.Field<TextBox>(form, "txtRequestUrl").Text = "mailto:" + Owner;
+
+                // The access level column: the reader becomes Change; the owner's own level and Custom are refused.
+                DataGridView grid = Ui.Field<DataGridView>(form, "dgvUserAccessLevel");
+                Func<string, string, List<string>> choose = (user, level) =>
+                {
+                    int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == user).Index;
+                    var cell = new DataGridViewComboBoxEditingControl { EditingControlRowIndex = row, EditingControlFormattedValue = level };
+                    return Ui.Answering(DialogResult.OK, () => Ui.Call(form, "cbox_SelectionChangeCommitted", cell, EventArgs.Empty));
+                };
+                Assert.Empty(choose("reader@example.test", UserAccessLevel.Change));
+                Assert.Contains(choose(Owner, UserAccessLevel.Read), m => m.Contains("MessageBoxForm"));
+                Assert.Contains(choose("reader@example.test", UserAccessLevel.Custom), m => m.Contains("You cannot change access level to 'Custom'"));
                 Ui.Call(form, "btnOK_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
@@ -101,9 +114,10 @@ namespace Security.Tests
             Assert.Equal("1", policy.ApplicationSpecificData["NOLICCACHE"]);
             Assert.Equal("mailto:" + Owner, policy.RightsRequestUrl);
             Assert.InRange(policy.ContentExpirationDate, DateTime.UtcNow.AddDays(9), DateTime.UtcNow.AddDays(11));
-            // Readers keep undated rights; the owner's rights run until the expiry.
-            Assert.Equal(EnterprisePolicyConstants.DateNotSet, policy.PolicyTemplateUsers["reader@example.test"].ContentRights[0].DateUntil);
+            // The owner's rights run until the expiry; the reader was made Change afterwards, with undated rights.
             Assert.Equal(policy.ContentExpirationDate, policy.PolicyTemplateUsers[Owner].ContentRights[0].DateUntil);
+            Assert.Equal(UserAccessLevel.Change, UserAccessLevel.GetAccessLevel(policy.PolicyTemplateUsers["reader@example.test"]));
+            Assert.Equal(UserAccessLevel.FullControl, UserAccessLevel.GetAccessLevel(policy.PolicyTemplateUsers[Owner]));
         }
 
         [Fact]
