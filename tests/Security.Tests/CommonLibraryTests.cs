@@ -40,19 +40,6 @@ namespace Security.Tests
             return File.ReadAllBytes(path);
         }
 
-        private IrmIdentity ActivateOther(string email)
-        {
-            Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", email);
-            try
-            {
-                return _session.Identities.ActivateIdentity();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", TestEnvironment.Email);
-            }
-        }
-
         private IContentStream ProtectWithTemplate(string xrml)
         {
             var policy = EnterpriseXrMLPolicy.CreateByXrML(xrml);
@@ -153,7 +140,7 @@ namespace Security.Tests
         [Fact]
         public void IdentitiesAreActivatedListedAndRemoved()
         {
-            IrmIdentity other = ActivateOther("second@example.test");
+            IrmIdentity other = TestEnvironment.Activate(_session, "second@example.test");
             Assert.False(other.Expired);
             Assert.Equal("second@example.test", other.EmailIdentity);
             Assert.Contains(_session.Identities.GetIdentities(), i => i.EmailIdentity == TestEnvironment.Email);
@@ -168,7 +155,7 @@ namespace Security.Tests
         public void UserWithoutRightsGetsNoContentButTheRequestAddress()
         {
             IContentStream protectedStream = ProtectWithTemplate(TestEnvironment.Template("Private", "someone@example.test", "VIEW"));
-            IrmIdentity stranger = ActivateOther("stranger@example.test");
+            IrmIdentity stranger = TestEnvironment.Activate(_session, "stranger@example.test");
             try
             {
                 UnprotectedStreamResult result = Unprotect(protectedStream, stranger);
@@ -186,7 +173,7 @@ namespace Security.Tests
         public void ExpiredRightGivesNoContent()
         {
             IContentStream protectedStream = ProtectWithTemplate(TestEnvironment.ExpiringTemplate("Old", "ANYONE", "2001-01-01T00:00:00", "VIEW"));
-            IrmIdentity reader = ActivateOther("late@example.test");
+            IrmIdentity reader = TestEnvironment.Activate(_session, "late@example.test");
             try
             {
                 UnprotectedStreamResult result = Unprotect(protectedStream, reader);

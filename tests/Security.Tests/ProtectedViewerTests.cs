@@ -23,7 +23,6 @@ namespace Security.Tests
     /// </summary>
     public class ProtectedViewerTests
     {
-        private const string Product = "ERM PDF Viewer";
         private const string Author = "author@example.test";
         private readonly string _folder = TestEnvironment.NewFolder("protected");
         private readonly IrmSession _session = new IrmSession();
@@ -45,23 +44,10 @@ namespace Security.Tests
             return helper;
         }
 
-        private IrmIdentity Activate(string email)
-        {
-            Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", email);
-            try
-            {
-                return _session.Identities.ActivateIdentity();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", TestEnvironment.Email);
-            }
-        }
-
         /// <summary>A PDF protected under the XrML by the given account, which is then removed from this machine.</summary>
         private string Protect(string name, string xrml, string by)
         {
-            IrmIdentity protector = by == TestEnvironment.Email ? _session.Identities.GetIdentities().Single() : Activate(by);
+            IrmIdentity protector = by == TestEnvironment.Email ? _session.Identities.GetIdentities().Single() : TestEnvironment.Activate(_session, by);
             var content = new ContentStream(new MemoryStream(TestEnvironment.Pdf(2)));
             string path = Path.Combine(_folder, name);
             var session = new IrmSession();
@@ -78,43 +64,26 @@ namespace Security.Tests
             }
         }
 
-        private static FormMain Show(string file, ERMHelper helper)
-        {
-            var form = new FormMain(file, helper);
-            form.Show();
-            return form;
-        }
-
-        private static AxEvviriaReaderSDK Control(FormMain form)
-        {
-            return Ui.Field<AxEvviriaReaderSDK>(form, "axEvviriaReaderSDK1");
-        }
-
-        private static T Item<T>(FormMain form, string name)
-        {
-            return Ui.Field<T>(form, name);
-        }
-
         [Fact]
         public void ProtectedDocumentOpensWithItsPolicyRightsAndWatermark()
         {
             string until = DateTime.UtcNow.AddDays(30).ToString("yyyy-MM-ddTHH:mm:ss");
             string file = Protect("team.pdf", TestEnvironment.ExpiringTemplate("Team Review", TestEnvironment.Email, until, "VIEW", "PRINT"), Author);
-            using (FormMain form = Show(file, Helper()))
+            using (FormMain form = Viewer.Show(file, Helper()))
             {
-                AxEvviriaReaderSDK viewer = Control(form);
-                Assert.Equal(Product + " - team.pdf (protected)", form.Text);
+                AxEvviriaReaderSDK viewer = Viewer.Control(form);
+                Assert.Equal(Viewer.Product + " - team.pdf (protected)", form.Text);
                 Assert.Equal(2, viewer.PageCount);
-                Assert.Equal("Team Review", Item<ToolStripLabel>(form, "toolStripTemplateName").Text);
-                Assert.Equal("Team Review for the test", Item<ToolStripLabel>(form, "toolStripTemplateDescription").Text);
-                Assert.True(Item<ToolStripLabel>(form, "toolStripTemplateExpires").Visible);
-                Assert.Equal("View Permission", Item<ToolStripButton>(form, "toolStripBtnTemplateManage").Text);
+                Assert.Equal("Team Review", Viewer.Item<ToolStripLabel>(form, "toolStripTemplateName").Text);
+                Assert.Equal("Team Review for the test", Viewer.Item<ToolStripLabel>(form, "toolStripTemplateDescription").Text);
+                Assert.True(Viewer.Item<ToolStripLabel>(form, "toolStripTemplateExpires").Visible);
+                Assert.Equal("View Permission", Viewer.Item<ToolStripButton>(form, "toolStripBtnTemplateManage").Text);
 
-                Assert.True(Item<ToolStripMenuItem>(form, "toolStripMenuItemPrint").Enabled);
-                Assert.False(Item<ToolStripButton>(form, "toolStripButtonToolSelectText").Enabled);
-                Assert.False(Item<ToolStripMenuItem>(form, "toolStripMenuItemSaveAs").Enabled);
-                Assert.False(Item<ToolStripMenuItem>(form, "toolStripMenuItemSave").Enabled);
-                Assert.False(Item<ToolStripMenuItem>(form, "restrictPermissionToolStripMenuItem").Enabled);
+                Assert.True(Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemPrint").Enabled);
+                Assert.False(Viewer.Item<ToolStripButton>(form, "toolStripButtonToolSelectText").Enabled);
+                Assert.False(Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemSaveAs").Enabled);
+                Assert.False(Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemSave").Enabled);
+                Assert.False(Viewer.Item<ToolStripMenuItem>(form, "restrictPermissionToolStripMenuItem").Enabled);
                 Assert.Equal(1, Ui.Field<int>(form, "mDisablePrintScreenCount"));
 
                 for (int page = 0; page < 2; page++)
@@ -139,12 +108,12 @@ namespace Security.Tests
             foreach (string file in new[] { noRights, expired })
             {
                 ERMHelper helper = Helper();
-                using (FormMain form = Show(null, helper))
+                using (FormMain form = Viewer.Show(null, helper))
                 {
                     var shown = Ui.Answering(DialogResult.No, () => Ui.Call(form, "OpenFile", file));
                     Assert.Contains(shown, s => s.Contains("You do not have credentials that allow you to open this document. You can request permission from owner@example.test."));
-                    Assert.Equal(0, Control(form).PageCount);
-                    Assert.Equal(Product, form.Text);
+                    Assert.Equal(0, Viewer.Control(form).PageCount);
+                    Assert.Equal(Viewer.Product, form.Text);
                     Assert.Equal(0x80041815u, helper.LastErr.ErrNo);
                 }
                 Assert.Equal("mailto:owner@example.test", helper.GetRequestURLForLastFailedDocOpen(false));
@@ -155,7 +124,7 @@ namespace Security.Tests
         public void RestrictedAccessDialogUsersAreSavedIntoAProtectedFile()
         {
             string file = TestEnvironment.WritePdf(_folder, "restrict.pdf", 2);
-            using (FormMain form = Show(file, Helper()))
+            using (FormMain form = Viewer.Show(file, Helper()))
             {
                 string startedWith = null;
                 Ui.Answering(dialog =>
@@ -165,7 +134,7 @@ namespace Security.Tests
                     Ui.Call(dialog, "btnOK_Click");
                 }, () => Ui.Call(form, "restrictedAccessToolStripMenuItem_Click"));
                 Assert.Contains(TestEnvironment.Email, startedWith);
-                Assert.Equal(Color.Gray.ToArgb(), Control(form).GetPageWatermark(0).Color.ToArgb());
+                Assert.Equal(Color.Gray.ToArgb(), Viewer.Control(form).GetPageWatermark(0).Color.ToArgb());
 
                 Ui.Call(form, "toolStripMenuItemSave_Click");
             }
@@ -176,10 +145,10 @@ namespace Security.Tests
             Assert.True(saved.PolicyUsers[TestEnvironment.Email].HasRights(EnterpriseRightsEnum.OWNER));
             Assert.Equal("mailto:" + TestEnvironment.Email, saved.PolicyInformation.RightsRequestUrl);
 
-            using (FormMain form = Show(file, Helper()))
+            using (FormMain form = Viewer.Show(file, Helper()))
             {
-                Assert.Equal(Product + " - restrict.pdf (protected)", form.Text);
-                Assert.Equal("Change Permission", Item<ToolStripButton>(form, "toolStripBtnTemplateManage").Text);
+                Assert.Equal(Viewer.Product + " - restrict.pdf (protected)", form.Text);
+                Assert.Equal("Change Permission", Viewer.Item<ToolStripButton>(form, "toolStripBtnTemplateManage").Text);
             }
         }
 
@@ -195,13 +164,13 @@ namespace Security.Tests
             try
             {
                 string file = TestEnvironment.WritePdf(_folder, "official.pdf", 1);
-                using (FormMain form = Show(file, Helper()))
+                using (FormMain form = Viewer.Show(file, Helper()))
                 {
                     Ui.Call(form, "restrictPermissionToolStripMenuItem_Click");
-                    ToolStripItem entry = Item<ToolStripMenuItem>(form, "unrestrictedAccessToolStripMenuItem").Owner.Items
+                    ToolStripItem entry = Viewer.Item<ToolStripMenuItem>(form, "unrestrictedAccessToolStripMenuItem").Owner.Items
                         .Cast<ToolStripItem>().Single(i => i.Text == "Confidential");
                     Ui.Call(form, "menuTPolicy_Click", entry, EventArgs.Empty);
-                    Assert.Equal("Confidential", Item<ToolStripLabel>(form, "toolStripTemplateName").Text);
+                    Assert.Equal("Confidential", Viewer.Item<ToolStripLabel>(form, "toolStripTemplateName").Text);
 
                     Ui.Call(form, "toolStripMenuItemSave_Click");
                 }
@@ -224,12 +193,12 @@ namespace Security.Tests
         public void UnrestrictedAccessSavesThePlainPdf()
         {
             string file = Protect("mine.pdf", TestEnvironment.Template("Mine", "ANYONE", "VIEW"), TestEnvironment.Email);
-            using (FormMain form = Show(file, Helper()))
+            using (FormMain form = Viewer.Show(file, Helper()))
             {
                 var shown = Ui.Answering(DialogResult.Yes, () => Ui.Call(form, "unrestrictedAccessToolStripMenuItem_Click"));
                 Assert.Contains(shown, s => s.Contains("Are you sure you want to remove protection on this document?"));
-                Assert.Equal(Product + " - mine.pdf", form.Text);
-                Assert.Null(Control(form).GetPageWatermark(0));
+                Assert.Equal(Viewer.Product + " - mine.pdf", form.Text);
+                Assert.Null(Viewer.Control(form).GetPageWatermark(0));
                 Ui.Call(form, "toolStripMenuItemSave_Click");
             }
             Assert.Equal(TestEnvironment.Pdf(2), File.ReadAllBytes(file));
@@ -239,13 +208,13 @@ namespace Security.Tests
         public void SavedEditOfAProtectedDocumentKeepsItsLicense()
         {
             string file = Protect("shared.pdf", TestEnvironment.Template("Shared", TestEnvironment.Email, "VIEW", "EDIT"), Author);
-            using (FormMain form = Show(file, Helper()))
+            using (FormMain form = Viewer.Show(file, Helper()))
             {
                 Ui.Call(form, "toolStripButtonToolPen_Click");
-                Ui.Call(Control(form), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                Assert.True(Item<ToolStripMenuItem>(form, "toolStripMenuItemSave").Enabled);
+                Ui.Call(Viewer.Control(form), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.True(Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemSave").Enabled);
                 Ui.Call(form, "toolStripMenuItemSave_Click");
-                Assert.Equal(TestEnvironment.Email, Control(form).GetPageWatermark(0).Text);
+                Assert.Equal(TestEnvironment.Email, Viewer.Control(form).GetPageWatermark(0).Text);
             }
 
             UnprotectedStreamResult saved = Unprotect(file);
@@ -259,14 +228,14 @@ namespace Security.Tests
         public void TemplateStripOpensChangeForOwnersAndViewForOthers()
         {
             string adHoc = TestEnvironment.Template("Owned", "ANYONE", "VIEW").Replace("Microsoft Official Rights Template", "Microsoft Rights Label");
-            using (FormMain form = Show(Protect("owned.pdf", adHoc, TestEnvironment.Email), Helper()))
+            using (FormMain form = Viewer.Show(Protect("owned.pdf", adHoc, TestEnvironment.Email), Helper()))
             {
                 var shown = Ui.Answering(DialogResult.Cancel, () => Ui.Call(form, "toolStripBtnTemplateManage_Click"));
                 Assert.Contains(shown, s => s.StartsWith("SetAdHocPermissionsForm|"));
             }
 
             string viewed = Protect("viewed.pdf", TestEnvironment.Template("Viewed", TestEnvironment.Email, "VIEW"), Author);
-            using (FormMain form = Show(viewed, Helper()))
+            using (FormMain form = Viewer.Show(viewed, Helper()))
             {
                 string users = null;
                 Ui.Answering(dialog =>
@@ -281,7 +250,7 @@ namespace Security.Tests
         [Fact]
         public void ManageCredentialsListsAddsAndRemovesIdentities()
         {
-            using (FormMain form = Show(null, Helper()))
+            using (FormMain form = Viewer.Show(null, Helper()))
             {
                 string listed = null;
                 Ui.Answering(dialog =>
@@ -311,7 +280,7 @@ namespace Security.Tests
         public void ProtectFailureUnderTheTrustCheckIsReportedAndNothingIsWritten()
         {
             string file = TestEnvironment.WritePdf(_folder, "refused.pdf", 1);
-            using (FormMain form = Show(file, null))
+            using (FormMain form = Viewer.Show(file, null))
             {
                 ERMHelper refused = Ui.Field<ERMHelper>(form, "m_ErmHelper");
                 refused.SetUserAccessLevel(TestEnvironment.Email, UserAccessLevel.FullControl);

@@ -28,6 +28,20 @@ namespace Security.Tests
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Common\DRM").Close();
         }
 
+        /// <summary>Activates another account on this machine, as the stand-in's setting names it.</summary>
+        public static Intel.Security.Erm.Common.ContentProtection.Policy.IrmIdentity Activate(Intel.Security.Erm.Common.ContentProtection.IrmSession session, string email)
+        {
+            Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", email);
+            try
+            {
+                return session.Identities.ActivateIdentity();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", Email);
+            }
+        }
+
         public static string NewFolder(string name)
         {
             string folder = Path.Combine(Root, name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));

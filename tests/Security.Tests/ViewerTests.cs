@@ -19,26 +19,8 @@ namespace Security.Tests
     /// <summary>The viewer (001) on unprotected PDFs, from its start and through its window.</summary>
     public class ViewerTests
     {
-        private const string Product = "ERM PDF Viewer";
         private static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ERMPDFViewer_Evviria.exe");
         private readonly string _folder = TestEnvironment.NewFolder("viewer");
-
-        private static FormMain Show(string file)
-        {
-            var form = new FormMain(file, null);
-            form.Show();
-            return form;
-        }
-
-        private static AxEvviriaReaderSDK Control(FormMain form)
-        {
-            return Ui.Field<AxEvviriaReaderSDK>(form, "axEvviriaReaderSDK1");
-        }
-
-        private static T Item<T>(FormMain form, string name)
-        {
-            return Ui.Field<T>(form, name);
-        }
 
         /// <summary>Starts the viewer program with the trace on its output, until the trace shows the line or it ends.</summary>
         private static string Run(string arguments, string until)
@@ -152,25 +134,25 @@ namespace Security.Tests
         [Fact]
         public void StartsEmptyAndOpensFromTheCommandLineAndFileOpen()
         {
-            using (FormMain empty = Show(null))
+            using (FormMain empty = Viewer.Show(null, null))
             {
-                Assert.Equal(Product, empty.Text);
-                Assert.Equal(0, Control(empty).PageCount);
-                Assert.False(Item<ToolStripMenuItem>(empty, "toolStripMenuItemPrint").Enabled);
+                Assert.Equal(Viewer.Product, empty.Text);
+                Assert.Equal(0, Viewer.Control(empty).PageCount);
+                Assert.False(Viewer.Item<ToolStripMenuItem>(empty, "toolStripMenuItemPrint").Enabled);
 
                 string other = TestEnvironment.WritePdf(_folder, "other.pdf", 4);
-                Ui.ChoosingFile(Item<OpenFileDialog>(empty, "openFileDialog1"), other, () => Ui.Call(empty, "toolStripMenuItemOpen_Click"));
-                Assert.Equal(Product + " - other.pdf", empty.Text);
-                Assert.Equal(4, Control(empty).PageCount);
+                Ui.ChoosingFile(Viewer.Item<OpenFileDialog>(empty, "openFileDialog1"), other, () => Ui.Call(empty, "toolStripMenuItemOpen_Click"));
+                Assert.Equal(Viewer.Product + " - other.pdf", empty.Text);
+                Assert.Equal(4, Viewer.Control(empty).PageCount);
             }
 
-            using (FormMain form = Show(TestEnvironment.WritePdf(_folder, "report.pdf", 3)))
+            using (FormMain form = Viewer.Show(TestEnvironment.WritePdf(_folder, "report.pdf", 3), null))
             {
-                Assert.Equal(Product + " - report.pdf", form.Text);
-                Assert.Equal(3, Control(form).PageCount);
-                Assert.True(Item<ToolStripMenuItem>(form, "toolStripMenuItemPrint").Enabled);
-                Assert.True(Item<ToolStripMenuItem>(form, "toolStripMenuItemSaveAs").Enabled);
-                Assert.True(Item<ToolStripMenuItem>(form, "restrictPermissionToolStripMenuItem").Enabled);
+                Assert.Equal(Viewer.Product + " - report.pdf", form.Text);
+                Assert.Equal(3, Viewer.Control(form).PageCount);
+                Assert.True(Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemPrint").Enabled);
+                Assert.True(Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemSaveAs").Enabled);
+                Assert.True(Viewer.Item<ToolStripMenuItem>(form, "restrictPermissionToolStripMenuItem").Enabled);
             }
         }
 
@@ -179,21 +161,21 @@ namespace Security.Tests
         {
             string text = Path.Combine(_folder, "notes.pdf");
             File.WriteAllText(text, "plain text, not a PDF");
-            using (FormMain form = Show(null))
+            using (FormMain form = Viewer.Show(null, null))
             {
                 var shown = Ui.Answering(DialogResult.OK, () => Ui.Call(form, "OpenFile", text));
                 Assert.Contains(shown, s => s.Contains("Unable to Open Unprotected File: notes.pdf"));
-                Assert.Equal(0, Control(form).PageCount);
-                Assert.Equal(Product, form.Text);
+                Assert.Equal(0, Viewer.Control(form).PageCount);
+                Assert.Equal(Viewer.Product, form.Text);
             }
         }
 
         [Fact]
         public void PagesZoomRotationLayoutBookmarksAndFindDriveTheControl()
         {
-            using (FormMain form = Show(TestEnvironment.WritePdf(_folder, "pages.pdf", 3)))
+            using (FormMain form = Viewer.Show(TestEnvironment.WritePdf(_folder, "pages.pdf", 3), null))
             {
-                AxEvviriaReaderSDK viewer = Control(form);
+                AxEvviriaReaderSDK viewer = Viewer.Control(form);
                 Ui.Call(form, "toolStripMenuItemPageLast_Click");
                 Assert.Equal(2, viewer.CurPage);
                 Ui.Call(form, "toolStripMenuItemPagePrevious_Click");
@@ -240,9 +222,9 @@ namespace Security.Tests
         public void AnnotationToolChangesTheDocumentAndSaveWritesIt()
         {
             string file = TestEnvironment.WritePdf(_folder, "edit.pdf", 2);
-            using (FormMain form = Show(file))
+            using (FormMain form = Viewer.Show(file, null))
             {
-                AxEvviriaReaderSDK viewer = Control(form);
+                AxEvviriaReaderSDK viewer = Viewer.Control(form);
                 Ui.Call(form, "toolStripButtonToolSelectText_Click");
                 Assert.Equal("Select Text Tool", viewer.CurrentTool);
                 Ui.Call(viewer, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
@@ -252,14 +234,14 @@ namespace Security.Tests
                 Assert.Equal("Highlight Tool", viewer.CurrentTool);
                 Ui.Call(viewer, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
                 Assert.True(Ui.Field<bool>(form, "m_DocChanged"));
-                Assert.True(Item<ToolStripMenuItem>(form, "toolStripMenuItemSave").Enabled);
+                Assert.True(Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemSave").Enabled);
 
                 File.WriteAllText(file, "overwritten");
                 Ui.Call(form, "toolStripMenuItemSave_Click");
                 Assert.Equal(TestEnvironment.Pdf(2), File.ReadAllBytes(file));
 
                 string copy = Path.Combine(_folder, "copy.pdf");
-                Ui.ChoosingFile(Item<SaveFileDialog>(form, "saveFileDialog"), copy, () => Ui.Call(form, "toolStripMenuItemSaveAs_Click"));
+                Ui.ChoosingFile(Viewer.Item<SaveFileDialog>(form, "saveFileDialog"), copy, () => Ui.Call(form, "toolStripMenuItemSaveAs_Click"));
                 Assert.Equal(TestEnvironment.Pdf(2), File.ReadAllBytes(copy));
 
                 Ui.Call(form, "toolStripMenuItemPrint_Click");
@@ -291,7 +273,7 @@ namespace Security.Tests
             Assert.Equal("", AltViewerLookupHelper.GetAppKeyValue(AltViewerLookupHelper.AlternativePDFViewer));
 
             SetAlternateViewer("1", "/usr/bin/other-viewer");
-            using (FormMain form = Show(null))
+            using (FormMain form = Viewer.Show(null, null))
             {
                 var shown = Ui.Answering(DialogResult.Cancel, () => Ui.Call(form, "toolStripMenuConfigure_Click"));
                 Assert.Contains(shown, s => s.StartsWith("FormConfigAlternateViewer|"));
@@ -304,10 +286,10 @@ namespace Security.Tests
         [Fact]
         public void AboutOpens()
         {
-            using (FormMain form = Show(null))
+            using (FormMain form = Viewer.Show(null, null))
             {
                 var shown = Ui.Answering(DialogResult.OK, () => Ui.Call(form, "aboutToolStripMenuItem1_Click"));
-                Assert.Contains(shown, s => s.StartsWith("About|About " + Product));
+                Assert.Contains(shown, s => s.StartsWith("About|About " + Viewer.Product));
             }
         }
 
