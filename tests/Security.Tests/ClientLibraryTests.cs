@@ -72,6 +72,9 @@ namespace Security.Tests
 
                 Assert.Contains(shown, s => s.Contains("Email Addresses must be in the form of 'someone@example.com'"));
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
+
+                // No directory picker can be created here: choosing from the directory adds no one.
+                Ui.Call(form, "btnAddReadUser_Click");
             }
             Assert.Single(policy.PolicyTemplateUsers);
             Assert.Throws<ArgumentException>(() => new ApplicationContextIdentity("", "Viewer"));
