@@ -130,17 +130,21 @@ namespace Security.Tests
                 Ui.Answering(dialog =>
                 {
                     startedWith = Ui.Field<TextBox>(dialog, "txtReadUsers").Text;
+                    Ui.Field<TextBox>(dialog, "txtReadUsers").Text = "reader2@example.test";
                     Ui.Field<TextBox>(dialog, "txtChangeUsers").Text = "colleague@example.test";
-                    Ui.Call(dialog, "btnOK_Click");
-                }, () => Ui.Call(form, "restrictedAccessToolStripMenuItem_Click"));
-                Assert.Contains(TestEnvironment.Email, startedWith);
+                    Ui.Field<Button>(dialog, "btnOK").PerformClick();
+                }, () => Viewer.Item<ToolStripMenuItem>(form, "restrictedAccessToolStripMenuItem").PerformClick());
+                Assert.DoesNotContain(TestEnvironment.Email, startedWith);
                 Assert.Equal(Color.Gray.ToArgb(), Viewer.Control(form).GetPageWatermark(0).Color.ToArgb());
 
-                Ui.Call(form, "toolStripMenuItemSave_Click");
+                ToolStripMenuItem save = Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemSave");
+                Assert.True(save.Enabled);
+                save.PerformClick();
             }
 
             UnprotectedStreamResult saved = Unprotect(file);
             Assert.Equal("Restricted Access", saved.PolicyInformation.Name);
+            Assert.Equal(UserAccessLevel.Read, UserAccessLevel.GetAccessLevel(saved.PolicyUsers["reader2@example.test"]));
             Assert.Equal(UserAccessLevel.Change, UserAccessLevel.GetAccessLevel(saved.PolicyUsers["colleague@example.test"]));
             Assert.True(saved.PolicyUsers[TestEnvironment.Email].HasRights(EnterpriseRightsEnum.OWNER));
             Assert.Equal("mailto:" + TestEnvironment.Email, saved.PolicyInformation.RightsRequestUrl);
@@ -257,21 +261,22 @@ namespace Security.Tests
                 {
                     ListBox list = Ui.Field<ListBox>(dialog, "_identitiesListBox");
                     listed = string.Join(",", list.Items.Cast<IrmIdentity>().Select(i => i.EmailIdentity));
-                    Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", "second@example.test");
-                    Ui.Call(dialog, "OnAddIdentityClick");
-                    Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", "third@example.test");
-                    Ui.Call(dialog, "OnAddIdentityClick");
+                    foreach (string email in new[] { "second@example.test", "third@example.test" })
+                    {
+                        Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", email);
+                        Ui.Field<Button>(dialog, "_addButton").PerformClick();
+                    }
                     Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", TestEnvironment.Email);
-                    list.SelectedIndex = 1;
-                    Ui.Call(dialog, "OnRemoveIdentityClick");
+                    list.SelectedIndex = 2;
+                    Ui.Field<Button>(dialog, "_removeButton").PerformClick();
                     list.SelectedIndex = 0;
-                    Ui.Call(dialog, "OnOkClick");
-                }, () => Ui.Call(form, "manageCredentialsToolStripMenuItem_Click"));
+                    Ui.Field<Button>(dialog, "_okButton").PerformClick();
+                }, () => Viewer.Item<ToolStripMenuItem>(form, "manageCredentialsToolStripMenuItem").PerformClick());
 
                 Assert.Equal(TestEnvironment.Email, listed);
                 var emails = _session.Identities.GetIdentities(false).Select(i => i.EmailIdentity).ToList();
-                Assert.Contains("third@example.test", emails);
-                Assert.DoesNotContain("second@example.test", emails);
+                Assert.Contains("second@example.test", emails);
+                Assert.DoesNotContain("third@example.test", emails);
                 Assert.Equal(TestEnvironment.Email, Ui.Field<ERMHelper>(form, "m_ErmHelper").ProtectionIdentity.EmailIdentity);
             }
         }

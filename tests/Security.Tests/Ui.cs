@@ -88,6 +88,7 @@ namespace Security.Tests
         {
             var shown = new List<string>();
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Exception failed = null;
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -98,13 +99,16 @@ namespace Security.Tests
                         {
                             before.Add(form);
                             shown.Add(Describe(form));
-                            answer(form);
+                            // A failure while answering closes the window and fails the test, rather than leaving it open.
+                            try { if (failed == null) answer(form); else form.DialogResult = DialogResult.Cancel; }
+                            catch (Exception ex) { failed = failed ?? ex; form.DialogResult = DialogResult.Cancel; }
                         }
                     }
                 };
                 timer.Start();
                 action();
             }
+            if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
             return shown;
         }
 

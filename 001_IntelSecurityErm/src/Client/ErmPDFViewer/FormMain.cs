@@ -2616,11 +2616,11 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                     return;
                 }
                 
-                // The protecting identity is seeded with the view right, and rights requests are
+                // The protecting identity is seeded as the owner, and rights requests are
                 // addressed to its mail address.
-                IEnterpriseContentRights rights = new PermissionsPolicyUserRights(new PermissionsPolicyUserRight(EnterpriseRightsEnum.VIEW));
+                IEnterpriseContentRights rights = new PermissionsPolicyUserRights(new PermissionsPolicyUserRight(EnterpriseRightsEnum.OWNER));
                
-                ErmHelper.Permissions.PolicyTemplateUsers.Add(new PermissionsPolicyUser(ErmHelper.ProtectionIdentity.EmailIdentity, rights)); //add default rights for identity with content view right 
+                ErmHelper.Permissions.PolicyTemplateUsers.Add(new PermissionsPolicyUser(ErmHelper.ProtectionIdentity.EmailIdentity, rights)); //add default rights for identity with content owner right 
                 ErmHelper.Permissions.RightsRequestUrl = string.Format("mailto:{0}", ErmHelper.ProtectionIdentity.EmailIdentity);
 
                 SetAdHocPermissionsForm spForm = new SetAdHocPermissionsForm(ErmHelper.Permissions, acIdentity);

@@ -86,7 +86,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Protection
         protected virtual void OnSelectedIdentityChanged(object sender, EventArgs e)
         {
             // SelectedIndex is -1 when nothing is selected, including while an empty collection is
-            // bound during a rebind. SelectedIdentity then keeps its last value.
+            // bound during a rebind. SelectedIdentity is then cleared.
             if (_identitiesListBox.SelectedIndex != -1)
             {
                 SelectedIdentity = _identitiesListBox.SelectedItem as IrmIdentity;
@@ -94,6 +94,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Protection
             }
             else
             {
+                SelectedIdentity = null;
                 _alwaysUsecheckBox.Checked = false;
             }
         }
@@ -152,11 +153,14 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Protection
 
                 if (Collection.Remove(SelectedIdentity))
                 {
-                    // Same rebind as in OnAddIdentityClick, so the removed entry disappears from
-                    // the list box.
+                    // The list's position is brought back within the shorter collection, then the
+                    // same rebind as in OnAddIdentityClick makes the removed entry disappear, and
+                    // the selection is read again from the list.
+                    ((CurrencyManager)_identitiesListBox.BindingContext[Collection]).Refresh();
                     IrmIdentityCollection collectionCopy = Collection;
                     Collection = new IrmIdentityCollection();
                     Collection = collectionCopy;
+                    OnSelectedIdentityChanged(this, EventArgs.Empty);
                 }
             }
         }
