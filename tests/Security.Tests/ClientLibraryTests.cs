@@ -54,10 +54,18 @@ namespace Security.Tests
             using (var form = new SetAdHocPermissionsForm(policy, new ApplicationContextIdentity(Owner, "Viewer")))
             {
                 form.Show();
-                Ui.Call(form, "btnAddReadEveryone_Click");
+                Button changeEveryone = Ui.Field<Button>(form, "btnAddChangeEveryone");
+                changeEveryone.PerformClick();
+                Assert.Equal("Everyone", Ui.Field<TextBox>(form, "txtChangeUsers").Text);
+                Assert.Equal(UserAccessLevel.Change, UserAccessLevel.GetAccessLevel(policy.PolicyTemplateUsers["ANYONE"]));
+                changeEveryone.PerformClick();
+                Assert.Equal("editor@example.test", Ui.Field<TextBox>(form, "txtChangeUsers").Text);
+                Assert.Throws<Exception>(() => policy.PolicyTemplateUsers["ANYONE"]);
+
+                Ui.Field<Button>(form, "btnAddReadEveryone").PerformClick();
                 Assert.Equal("Everyone", Ui.Field<TextBox>(form, "txtReadUsers").Text);
             }
-            Assert.True(policy.PolicyTemplateUsers["ANYONE"].HasRights(EnterpriseRightsEnum.VIEW));
+            Assert.Equal(UserAccessLevel.Read, UserAccessLevel.GetAccessLevel(policy.PolicyTemplateUsers["ANYONE"]));
         }
 
         [Fact]
@@ -144,6 +152,23 @@ namespace Security.Tests
             Assert.Equal(UserAccessLevel.Read, UserAccessLevel.GetAccessLevelIgnoreExpiration(expired));
             Assert.Equal(UserAccessLevel.Custom, UserAccessLevel.GetAccessLevel(expired));
             Assert.Throws<ArgumentException>(() => new PermissionsPolicyUserRight("Read"));
+
+            // The dialogs store end dates in UTC: a right's expiry does not follow the local time zone.
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+                TimeZoneInfo.ClearCachedData();
+                Assert.False(new PermissionsPolicyUserRight(EnterpriseRightsEnum.VIEW) { DateUntil = DateTime.UtcNow.AddHours(3) }.Expired);
+                Environment.SetEnvironmentVariable("TZ", "America/New_York");
+                TimeZoneInfo.ClearCachedData();
+                Assert.True(new PermissionsPolicyUserRight(EnterpriseRightsEnum.VIEW) { DateUntil = DateTime.UtcNow.AddHours(-3) }.Expired);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         private static byte[] Nk2(params object[][] rows)
@@ -230,14 +255,18 @@ namespace Security.Tests
             Assert.Equal(2, Ui.Field<ListBox>(selector, "_identitiesListBox").Items.Count);
             Assert.Contains(session.Identities.GetIdentities(), i => i.EmailIdentity == "added@example.test");
 
-            // The first entry is removed: Mono's list box keeps a stale position when a later one goes.
+            // The last entry goes, then the only one left.
             ListBox list = Ui.Field<ListBox>(selector, "_identitiesListBox");
+            list.SelectedIndex = 1;
+            Ui.Field<Button>(selector, "_removeButton").PerformClick();
+            Assert.Equal(TestEnvironment.Email, list.Items.Cast<IrmIdentity>().Single().EmailIdentity);
+            Assert.DoesNotContain(session.Identities.GetIdentities(false), i => i.EmailIdentity == "added@example.test");
             list.SelectedIndex = 0;
-            Ui.Call(selector, "OnRemoveIdentityClick");
-            Assert.Equal("added@example.test", list.Items.Cast<IrmIdentity>().Single().EmailIdentity);
-            Assert.DoesNotContain(session.Identities.GetIdentities(false), i => i.EmailIdentity == TestEnvironment.Email);
+            Ui.Field<Button>(selector, "_removeButton").PerformClick();
+            Assert.Empty(list.Items);
+            Assert.Null(selector.SelectedIdentity);
+            Assert.Empty(session.Identities.GetIdentities(false));
 
-            session.Identities.RemoveIdentity(list.Items.Cast<IrmIdentity>().Single());
             Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", TestEnvironment.Email);
             session.Identities.ActivateIdentity();
             selector.Close();

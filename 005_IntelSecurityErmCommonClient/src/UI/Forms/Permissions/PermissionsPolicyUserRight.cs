@@ -25,7 +25,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
         /// <summary>True once a set end date has passed.</summary>
         public bool Expired
         {
-            get { return DateUntil != EnterprisePolicyConstants.DateNotSet && DateUntil < DateTime.Now; }
+            get { return DateUntil != EnterprisePolicyConstants.DateNotSet && DateUntil < DateTime.UtcNow; }
         }
 
         public EnterpriseRightsEnum Right

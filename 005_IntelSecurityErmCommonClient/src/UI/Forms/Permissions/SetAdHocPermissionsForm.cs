@@ -1074,12 +1074,11 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
             }
             else
             {
-                // Without this removal, an existing Read entry for ANYONE would be returned
-                // unchanged by GetPolicyUser and would never get Edit. Removing it first makes the
-                // new ANYONE entry start with Edit.
+                // Any earlier entry for ANYONE is removed, and the new one gets the Change level,
+                // as typed Change users do.
                 mPolicy.PolicyTemplateUsers.RemoveUser("ANYONE");
                 
-                GetPolicyUser("ANYONE", EnterpriseRightsEnum.EDIT);
+                UserAccessLevel.SetAccessLevel(GetPolicyUser("ANYONE", EnterpriseRightsEnum.EDIT), UserAccessLevel.Change);
 
                 SetPermissionDisplayElements();
                 SetProtectionUIElements(false);
