@@ -12,6 +12,8 @@ namespace ErmExternalUserConfig
         [STAThread]
         static void Main()
         {
+            Utility.RegisterEventSource();
+
             // Any exception from configuration is logged rather than shown, so the process always
             // exits normally and a partial setup can remain.
             try

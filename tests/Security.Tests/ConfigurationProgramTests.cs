@@ -63,14 +63,25 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void WriteExceptionLogsWithoutThrowing()
+        public void ProgramLogsTheFailureThatStoppedIt()
         {
-            Utility.RegisterEventSource();
-            Utility.WriteException(new InvalidOperationException("configuration failed for the test"), false);
+            // A plain file where the template folder goes.
+            string local = TestEnvironment.NewFolder("local");
+            File.WriteAllText(Path.Combine(local, "Microsoft"), "not a folder");
+            if (EventLog.SourceExists(Utility.EventSource)) EventLog.DeleteEventSource(Utility.EventSource);
+
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErmExternalUserConfig.exe") + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["LocalAppData"] = local;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process process = Process.Start(start))
+            {
+                Assert.True(process.WaitForExit(60000));
+                Assert.Equal(0, process.ExitCode);
+            }
 
             using (var log = new EventLog(ErmEventLog.EventLogName))
             {
-                Assert.Contains(log.Entries.Cast<EventLogEntry>(), e => e.Source == Utility.EventSource && e.Message.Contains("configuration failed for the test"));
+                Assert.Contains(log.Entries.Cast<EventLogEntry>(), e => e.Source == Utility.EventSource && e.Message.Contains("IOException") && e.Message.Contains(local));
             }
         }
     }

@@ -284,12 +284,18 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void AboutOpens()
+        public void AboutShowsTheProductAndItsVersion()
         {
             using (FormMain form = Viewer.Show(null, null))
             {
-                var shown = Ui.Answering(DialogResult.OK, () => Ui.Call(form, "aboutToolStripMenuItem1_Click"));
+                Label product = null;
+                var shown = Ui.Answering(about =>
+                {
+                    product = about.Controls.OfType<Label>().Single();
+                    about.DialogResult = DialogResult.OK;
+                }, () => Viewer.Item<ToolStripMenuItem>(form, "aboutToolStripMenuItem1").PerformClick());
                 Assert.Contains(shown, s => s.StartsWith("About|About " + Viewer.Product));
+                Assert.Matches(@"^ERM PDF Viewer\nVersion \d+(\.\d+)+$", product.Text);
             }
         }
 
