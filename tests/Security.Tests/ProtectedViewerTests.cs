@@ -44,14 +44,14 @@ namespace Security.Tests
             return helper;
         }
 
-        /// <summary>A PDF protected under the XrML by the given account, which is then removed from this machine.</summary>
-        private string Protect(string name, string xrml, string by)
+        /// <summary>A PDF (or the given content) protected under the XrML by the given account, which is then removed from this machine.</summary>
+        private string Protect(string name, string xrml, string by, byte[] content = null)
         {
             IrmIdentity protector = by == TestEnvironment.Email ? _session.Identities.GetIdentities().Single() : TestEnvironment.Activate(_session, by);
-            var content = new ContentStream(new MemoryStream(TestEnvironment.Pdf(2)));
+            var stream = new ContentStream(new MemoryStream(content ?? TestEnvironment.Pdf(2)));
             string path = Path.Combine(_folder, name);
             var session = new IrmSession();
-            session.Protector.ProtectStream(new IrmStreamPolicyProtectorParam(protector, content, "pdf", EnterpriseXrMLPolicy.CreateByXrML(xrml))).WriteToFile(path);
+            session.Protector.ProtectStream(new IrmStreamPolicyProtectorParam(protector, stream, "pdf", EnterpriseXrMLPolicy.CreateByXrML(xrml))).WriteToFile(path);
             if (by != TestEnvironment.Email) session.Identities.RemoveIdentity(protector);
             return path;
         }
@@ -118,6 +118,17 @@ namespace Security.Tests
                 }
                 Assert.Equal("mailto:owner@example.test", helper.GetRequestURLForLastFailedDocOpen(false));
             }
+
+            // A refused open leaves the document on display under its name; content that is no PDF is reported with the viewer's reason.
+            string notPdf = Protect("notes.pdf", TestEnvironment.Template("Notes", "ANYONE", "VIEW"), Author, Encoding.ASCII.GetBytes("plain text"));
+            using (FormMain form = Viewer.Show(TestEnvironment.WritePdf(_folder, "shown.pdf", 2), Helper()))
+            {
+                Ui.Answering(DialogResult.No, () => Ui.Call(form, "OpenFile", noRights));
+                Assert.Equal(Viewer.Product + " - shown.pdf", form.Text);
+                Assert.Equal(2, Viewer.Control(form).PageCount);
+                var shown = Ui.Answering(DialogResult.OK, () => Ui.Call(form, "OpenFile", notPdf));
+                Assert.Contains(shown, s => s.Contains("Unable to Open Protected File: notes.pdf\nReason: Unknown error; File is possibly corrupt."));
+            }
         }
 
         [Fact]
@@ -183,6 +194,17 @@ namespace Security.Tests
                 Assert.True(saved.PolicyInformation.IsOfficialTemplate);
                 Assert.Equal("Confidential", saved.PolicyInformation.Name);
                 Assert.True(saved.PolicyUsers["ANYONE"].HasRights(EnterpriseRightsEnum.VIEW));
+
+                // Restricted Access under an identity that gives no user name stops, and the template stays.
+                ERMHelper helper = Helper();
+                using (FormMain form = Viewer.Show(file, helper))
+                {
+                    Ui.SetField(_session, "_identity", new IrmIdentity(new ContentProtectionApiLib.ErmIdentity { EmailIdentity = "" }));
+                    var shown = Ui.Answering(DialogResult.Yes, () => Viewer.Item<ToolStripMenuItem>(form, "restrictedAccessToolStripMenuItem").PerformClick());
+                    Assert.Contains(shown, s => s.Contains("The identity of the user could not be established."));
+                    Assert.True(helper.HasDocumentProtection);
+                    Assert.Equal("Confidential", helper.Permissions.Name);
+                }
             }
             finally
             {
@@ -218,6 +240,12 @@ namespace Security.Tests
                 Ui.Call(Viewer.Control(form), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 Assert.True(Viewer.Item<ToolStripMenuItem>(form, "toolStripMenuItemSave").Enabled);
                 Ui.Call(form, "toolStripMenuItemSave_Click");
+                Assert.Equal(TestEnvironment.Email, Viewer.Control(form).GetPageWatermark(0).Text);
+
+                // An edit saved on the way to a file that then fails to open keeps the watermark.
+                Ui.Call(Viewer.Control(form), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                var shown = Ui.Answering(DialogResult.Yes, () => Ui.Call(form, "OpenFile", Path.Combine(_folder, "missing.pdf")));
+                Assert.Contains(shown, s => s.Contains("Do you want to save the changes?"));
                 Assert.Equal(TestEnvironment.Email, Viewer.Control(form).GetPageWatermark(0).Text);
             }
 

@@ -286,7 +286,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                             // Parse is currently a pass through directly down to DateTime.Parse.
                             // As a result, the policy comes in as Local and we convert to UTC
                             // so the product has UTC which is what it expects.
-                            DateTime ttime = DateTime.Parse(item);
+                            DateTime ttime = DateTime.Parse(item, System.Globalization.CultureInfo.InvariantCulture);
                             // Only Local times are converted; a Utc or Unspecified parse result is
                             // kept unchanged.
                             if (ttime.Kind == DateTimeKind.Local)
@@ -343,6 +343,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             FileStream protectedFileStream = null;
             ContentStream pStreamContentsFile = null;
             System.Runtime.InteropServices.ComTypes.IStream outUnencryptedStream = null;
+            IntPtr ptrHeapBuffer = IntPtr.Zero;
             // Cleared on every call so a failure reported for an earlier document is never shown
             // for this one.
             mPolicyInfoOnNoAccessDoc = null;
@@ -366,9 +367,9 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                     throw new Exception("Unexpected error: no valid user accounts found.");
                 }
 
-                // Eight bytes receive the 64-bit new position written by IStream.Seek. This buffer
-                // is never freed by the shown code.
-                IntPtr ptrHeapBuffer = Marshal.AllocHGlobal(8);
+                // Eight bytes receive the 64-bit new position written by IStream.Seek; the buffer
+                // is freed in the finally block.
+                ptrHeapBuffer = Marshal.AllocHGlobal(8);
 
                 PerformanceLog.LogMessage("Start ErmProtectionManager.UnprotectStream");
 
@@ -492,6 +493,10 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 }
                 catch
                 {
+                }
+                if (ptrHeapBuffer != IntPtr.Zero)
+                {
+                    Marshal.FreeHGlobal(ptrHeapBuffer);
                 }
 
                 PerformanceLog.LogMessage("Exit GetUnencryptedFileStream");

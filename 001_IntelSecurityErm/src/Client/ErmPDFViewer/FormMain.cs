@@ -1744,6 +1744,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                     else
                     {
                         toolStripBtnTemplateManage.Text = "View Permission";
+                        toolStripBtnTemplateManage.Enabled = true;
                     }
                     // Ticks the protection menu entry whose text matches the policy name.
                     CheckSelectedEntry("", ErmHelper.Permissions.Name);
@@ -1963,10 +1964,13 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                         // is raised as a plain error below.
                         if (null != reqURI && (String.Empty != reqURI) && (0x80041815 == erOut.LastErr.ErrNo))
                         {
-                            // Clearing the filename makes the caption fall back to the product
-                            // name alone.
-                            this.m_currentFilename = "";
-                            setWindowCaption();
+                            // With no document on display, clearing the filename makes the caption
+                            // fall back to the product name alone; a displayed one keeps its name.
+                            if (axEvviriaReaderSDK1.PageCount < 1)
+                            {
+                                this.m_currentFilename = "";
+                                setWindowCaption();
+                            }
                             InsufficientAccess iA = new InsufficientAccess(String.Format("You do not have credentials that allow you to open this document. You can request permission from {0}. Do you want to request updated permission?", reqURI));
 
                             if (DialogResult.Yes == MessageBox.Show(String.Format("You do not have credentials that allow you to open this document. You can request permission from {0}. Do you want to request updated permission?", reqURI), Application.ProductName, MessageBoxButtons.YesNo))
@@ -2034,7 +2038,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 }
                 else
                 {
-                    message = String.Format("Unable to Open Protected File: {0}\nReason: {1}", filename, erOut.LastErr.Message);
+                    message = String.Format("Unable to Open Protected File: {0}\nReason: {1}", filename, erOut.Success ? exc.Message : erOut.LastErr.Message);
                 }
                 Constants.WriteException(message, exc);
                 MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK);
@@ -2559,7 +2563,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             }
             IrmIdentity tempIdentity = null;
             // A clone of the current permissions is kept so they can be restored if no identity is
-            // obtained or the dialog is cancelled.
+            // obtained, the user's identity cannot be established or the dialog is cancelled.
             IEnterprisePolicy prvPolicy = ErmHelper.ClonePermissions(ErmHelper.Permissions);
             ErmHelper.RemovePermissionsAll();
 
@@ -2613,6 +2617,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 {
                     string message = string.Format(ERR_UNABLE_TO_ESTABLISH_ID, exc.Message);
                     MessageBox.Show(message);
+                    ErmHelper.Permissions = prvPolicy;
                     return;
                 }
                 
@@ -2799,7 +2804,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
 
         private void toolStripButtonToolAttachAnnotation_Click(object sender, EventArgs e)
         {
-            axEvviriaReaderSDK1.CurrentTool = "Highlight Tool";
+            axEvviriaReaderSDK1.CurrentTool = "File Attachment Tool";
         }
 
         private void toolStripButtonUndo_Click(object sender, EventArgs e)
@@ -2932,7 +2937,9 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 DialogResult dlr = MessageBox.Show(message, Application.ProductName, MessageBoxButtons.YesNo);
                 if (DialogResult.Yes == dlr)
                 {
+                    // SaveFile removes the watermark from protected documents, so it is put back here.
                     this.SaveFile(m_currentFilename);
+                    SetWatermarkAll(true, "", Color.Gray);
                 }
             }
             // The flags are cleared whatever the answer, so choosing No discards the change state.
