@@ -74,10 +74,6 @@ namespace ContentProtectionApiLib
             List<ErmIdentity> identities = StandInStore.Load();
             identities.RemoveAll(i => Same(i, identity));
             StandInStore.Save(identities);
-            if (_identity != null && Same(_identity, identity))
-            {
-                _identity = null;
-            }
         }
 
         public ErmIdentities GetIdentitiesByFile(string fileName, int createIfAbsent)

@@ -134,6 +134,7 @@ namespace Security.Tests
                 UnprotectedFileResult result = manager.UnprotectFile(file, EnterpriseRightsEnum.VIEW);
                 Assert.Equal(file, result.FileName);
                 Assert.Equal(TestEnvironment.Pdf(1), File.ReadAllBytes(file));
+                Assert.Equal("distribution", new Uri(manager.GetServiceLocation(IRMSERVICE_TYPE.SERVICE_TYPE_DISTRIBUTION)).Segments.Last());
             }
         }
 
@@ -146,6 +147,15 @@ namespace Security.Tests
             Assert.Contains(_session.Identities.GetIdentities(), i => i.EmailIdentity == TestEnvironment.Email);
             Assert.Contains(_session.Identities.GetIdentities(), i => i.EmailIdentity == "second@example.test");
             Assert.Equal("licensing", new Uri(_session.GetServiceLocation(IRMSERVICE_TYPE.SERVICE_TYPE_CLIENTLICENSOR)).Segments.Last());
+
+            // Sessions share the client: one that takes back its identity after another session used its own protects under it.
+            ProtectWithTemplate(TestEnvironment.Template("Mine", "ANYONE", "VIEW"));
+            var otherSession = new IrmSession();
+            otherSession.Protector.ProtectStream(new IrmStreamPolicyProtectorParam(other, new ContentStream(new MemoryStream(TestEnvironment.Pdf(1))), "pdf",
+                EnterpriseXrMLPolicy.CreateByXrML(TestEnvironment.Template("Theirs", "ANYONE", "VIEW"))));
+            UnprotectedStreamResult mine = Unprotect(ProtectWithTemplate(TestEnvironment.Template("Mine", "ANYONE", "VIEW")), _identity);
+            Assert.True(mine.PolicyUsers[TestEnvironment.Email].HasRights(EnterpriseRightsEnum.OWNER));
+            Assert.Throws<Exception>(() => mine.PolicyUsers["second@example.test"]);
 
             _session.Identities.RemoveIdentity(other);
             Assert.DoesNotContain(_session.Identities.GetIdentities(), i => i.EmailIdentity == "second@example.test");
@@ -205,6 +215,17 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void LicenseXrMLKeepsIssuedAndFederationPrincipalsApart()
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<XrML><BODY type=\"LICENSE\"><ISSUEDPRINCIPALS><PRINCIPAL internal-id=\"1\"/></ISSUEDPRINCIPALS>"
+                + "<FEDERATIONPRINCIPALS><PRINCIPAL internal-id=\"2\"/><PRINCIPAL internal-id=\"3\"/></FEDERATIONPRINCIPALS></BODY></XrML>");
+            var license = new XrML(doc);
+            Assert.Single(license.IssuedPrincipals);
+            Assert.Equal(2, license.FederationPrincipals.Count);
+        }
+
+        [Fact]
         public void WatchedRegistryValueIsSetBackAfterAChange()
         {
             string subKey = @"Software\SecurityTests\Watch" + Guid.NewGuid().ToString("N");
@@ -246,9 +267,13 @@ namespace Security.Tests
             VolatileTimerTask removed = VolatileTaskScheduler.Add(150d, () => removedRan = true);
             VolatileTaskScheduler.Add(300d, () => ran.Set());
             Assert.True(VolatileTaskScheduler.Remove(removed));
+            DateTime at = DateTime.Now.AddMilliseconds(200);
+            VolatileTimerTask first = VolatileTaskScheduler.Add(at, () => { });
+            VolatileTimerTask second = VolatileTaskScheduler.Add(at, () => { });
 
             Assert.True(ran.Wait(5000));
             Assert.False(removedRan);
+            Assert.True(first.Completed && second.Completed);
             Assert.Throws<InvalidOperationException>(() => VolatileTaskScheduler.Add(DateTime.Now.AddMinutes(-1), () => { }));
         }
     }

@@ -50,6 +50,10 @@ namespace Intel.Security.Erm.Common.ContentProtection
     /// </summary>
     private static readonly object _lockObject = new object();
     protected static IrmWrapperClass _irmWrapper;
+    /// <summary>
+    /// The identity last set on the shared wrapper, by whichever session set it.
+    /// </summary>
+    protected static IrmIdentity _wrapperIdentity;
     protected string _manifest;
     protected IrmIdentity _identity;
 
@@ -83,13 +87,14 @@ namespace Intel.Security.Erm.Common.ContentProtection
       get { return _identity; }
       set
       {
-        // The native identity is set only when it changes; unique identifiers compare
-        // case-insensitively. A null value throws here once an identity is already held.
-        if (_identity == null || !_identity.UniqueIdentifier.Equals(value.UniqueIdentifier, StringComparison.InvariantCultureIgnoreCase))
+        // The native identity is set only when the shared wrapper holds another one; unique
+        // identifiers compare case-insensitively. A null value throws here.
+        if (_wrapperIdentity == null || !_wrapperIdentity.UniqueIdentifier.Equals(value.UniqueIdentifier, StringComparison.InvariantCultureIgnoreCase))
         {
           NativeSession.SetErmIdentity(value.NativeIdentity);
-          _identity = value;
+          _wrapperIdentity = value;
         }
+        _identity = value;
       }
     }
     #endregion Properties **********************************************************************

@@ -54,7 +54,17 @@ namespace Intel.Security.Erm.Common.ContentProtection
         public ProtectedFileStreamResult ProtectFile(IrmFilePolicyProtectorParam protectionParam)
         {
             IrmStreamPolicyProtectorParam streamParam = new IrmStreamPolicyProtectorParam(protectionParam);
-            ProtectedStreamResult result = this.ProtectStream(streamParam);
+            ProtectedStreamResult result;
+            try
+            {
+                result = this.ProtectStream(streamParam);
+            }
+            catch
+            {
+                // The source file is released when protection fails.
+                streamParam.ContentStream.Close();
+                throw;
+            }
             return new ProtectedFileStreamResult(result, (IContentFileStream)(object)streamParam.ContentStream);
         }
 
@@ -95,12 +105,21 @@ namespace Intel.Security.Erm.Common.ContentProtection
         {
             this.Session.Identity = param.Identity;
 
-            // The file stream is not closed here; it goes to the result together with the
-            // unprotected output.
+            // The file stream is not closed here unless unprotection fails; it goes to the result
+            // together with the unprotected output.
             ContentFileStream fileStream = new ContentFileStream(param.SourceFilePath);
 
-            UnprotectedStreamResult result = this.UnprotectStream(
-                new IrmStreamProtectorParam(param.Identity, fileStream, fileStream.ContentType));
+            UnprotectedStreamResult result;
+            try
+            {
+                result = this.UnprotectStream(
+                    new IrmStreamProtectorParam(param.Identity, fileStream, fileStream.ContentType));
+            }
+            catch
+            {
+                fileStream.Close();
+                throw;
+            }
 
             return new UnprotectedFileStreamResult(result, fileStream);
         }

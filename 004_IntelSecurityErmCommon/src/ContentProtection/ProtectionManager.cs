@@ -259,10 +259,10 @@ namespace Intel.Security.Erm.Common.ContentProtection
                 {
                     case IRMSERVICE_TYPE.SERVICE_TYPE_DISTRIBUTION:
                         {
-                            // The distribution URL is derived from the certification URL by
+                            // The distribution URL is derived from the licensing URL by
                             // lower-casing it and replacing "licensing" with "distribution", e.g.
                             // ".../_wmcs/licensing" becomes ".../_wmcs/distribution".
-                            string distributionUrl = this.GetRmsServiceLocation(SERVICE_TYPE.SERVICE_TYPE_CERTIFICATION);
+                            string distributionUrl = this.GetRmsServiceLocation(SERVICE_TYPE.SERVICE_TYPE_CLIENTLICENSOR);
                             distributionUrl = distributionUrl.ToLowerInvariant().Replace("licensing", "distribution");
                             return distributionUrl;
                         }

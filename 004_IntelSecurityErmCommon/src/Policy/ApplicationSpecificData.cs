@@ -22,16 +22,17 @@ namespace Intel.Security.Erm.Common.Policy
         /// <param name="appDataNodes">An Xml block containing the application specific xml</param>
         public ApplicationSpecificData(XmlNodeList appDataNodes)
         {
-            try
+            foreach (XmlNode node in appDataNodes)
             {
-                foreach (XmlNode node in appDataNodes)
+                try
                 {
                     Add(node.Attributes["name"].Value,node.InnerText);
                 }
-            }
-            catch (Exception)
-            {
-                //ignore error, it's ok if the Application isn't there if we are putting in our own.
+                catch (Exception)
+                {
+                    //ignore error, it's ok if the Application isn't there if we are putting in our own.
+                    //A node without a name, or with a name already added, is skipped alone.
+                }
             }
         }   
     }

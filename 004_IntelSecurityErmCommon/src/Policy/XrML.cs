@@ -231,15 +231,11 @@ namespace Intel.Security.Erm.Common.Policy
             }
         }
 
-        /// <summary>
-        /// Reads the same ISSUEDPRINCIPALS element as IssuedPrincipals, so both collections hold
-        /// the same principals.
-        /// </summary>
         public XrMLFedrationPrincipalCollection FederationPrincipals
         {
             get
             {
-                XmlNode federationPrincipalsNode = this.NativeNode.SelectSingleNode( "//BODY/ISSUEDPRINCIPALS" );
+                XmlNode federationPrincipalsNode = this.NativeNode.SelectSingleNode( "//BODY/FEDERATIONPRINCIPALS" );
                 if( federationPrincipalsNode != null )
                 {
                     return new XrMLFedrationPrincipalCollection( federationPrincipalsNode );

@@ -61,6 +61,7 @@ namespace Intel.Security.Erm.Common.RegistryMonitor {
                 string szKey = String.Format("Software\\Intel\\Security\\ERM\\RegistryWatch\\{0}", szWorkerId);
                 RegistryKey confKey = Registry.LocalMachine.OpenSubKey(szKey, false);
                 object objVal = confKey.GetValue(szNameVal);
+                confKey.Close();
                 if (objVal != null) {
                     szRet = (String)objVal;
                 }
@@ -74,13 +75,14 @@ namespace Intel.Security.Erm.Common.RegistryMonitor {
         }
      
         /// <summary>
-        /// Resolves the reset program next to this assembly; if that fails the bare file name is
-        /// kept and is resolved relative to the working directory.
+        /// Returns the reset program passed to the second constructor; otherwise resolves the
+        /// built-in one next to this assembly, and if that fails the bare file name is kept and is
+        /// resolved relative to the working directory.
         /// </summary>
         private string GetDefaultResetApp() {
-            // Resets the field each time, so the path passed to the second constructor is never
-            // what this returns.
-            m_szDefaultResetApp = DEFAULT_APP;
+            if (m_szDefaultResetApp != DEFAULT_APP) {
+                return m_szDefaultResetApp;
+            }
             try {
                 string szLibPath = Assembly.GetExecutingAssembly().Location;
                 szLibPath = Path.GetDirectoryName(szLibPath);
@@ -108,6 +110,7 @@ namespace Intel.Security.Erm.Common.RegistryMonitor {
                 // resolves it rather than only as a direct path.
                 launchApp.StartInfo.UseShellExecute = true;
                 launchApp.Start();
+                launchApp.Dispose();
             }
             catch (Exception ex) {
                 String errMsg = String.Format("Unable to launch Reistry Reset App: {0}\nReason: {1}\nExceptionType: {2}", szAppName, ex.Message, ex.GetType().ToString());

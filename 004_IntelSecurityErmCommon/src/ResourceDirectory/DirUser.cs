@@ -42,10 +42,10 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
             using (DirectorySearcher ds = System.DirectoryServices.ActiveDirectory.Domain.GetComputerDomain().Forest.FindGlobalCatalog().GetDirectorySearcher())
             {
                 ds.Filter = @"(ou=Workers)";
-                // This result is used only to get an entry; the searcher's root is not changed, so
-                // the employeeID search still covers the whole catalog.
+                // This result is used only to get an entry, and may be absent; the searcher's root
+                // is not changed, so the employeeID search still covers the whole catalog.
                 SearchResult root = (SearchResult)ds.FindOne();
-                DirectoryEntry entry = root.GetDirectoryEntry();
+                DirectoryEntry entry = (root != null) ? root.GetDirectoryEntry() : null;
                 ds.Filter = string.Format(CultureInfo.InvariantCulture, "(employeeID={0})", EscapeFilterValue(mgrWwid));
                 SearchResult user = ds.FindOne();
                 if (user != null)

@@ -10,18 +10,19 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
     public class DirectoryManager
     {
         /// <summary>
-        /// One static searcher is shared by every method, and each method changes its Filter,
-        /// SizeLimit and PropertiesToLoad in place. Concurrent callers can overwrite each other's
-        /// settings, and settings from one call carry into the next.
+        /// Each thread has its own searcher, shared by every method on that thread; each method
+        /// changes its Filter, SizeLimit and PropertiesToLoad in place, so settings from one call
+        /// carry into the next on the same thread.
         /// </summary>
+        [ThreadStatic]
         private static DirectorySearcher m_Searcher;
 
         public static DirectorySearcher Searcher
         {
             get 
             {
-                // Created lazily on first use from the global catalog of the computer's forest;
-                // this throws when the machine is not joined to a domain. The check has no lock.
+                // Created lazily on first use in each thread from the global catalog of the
+                // computer's forest; this throws when the machine is not joined to a domain.
                 if( m_Searcher == null )
                 {
                     Domain d = Domain.GetComputerDomain();
@@ -106,6 +107,7 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
             // Matches either the primary mail attribute or an smtp: proxy address.
             string filter = string.Format( "(|(mail={0})(proxyAddresses=smtp:{1}))", escapedAddress, escapedAddress );
             Searcher.Filter = filter ;
+            Searcher.SizeLimit = 0 ;
             SearchResultCollection queryResults = Searcher.FindAll();
             if( queryResults != null )
             {
@@ -113,6 +115,7 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
                 {
                     results.Add( item.GetDirectoryEntry() );
                 }
+                queryResults.Dispose();
             }
             return results;
         }
@@ -137,7 +140,7 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
                   "(mail=*)" +
               ")", EscapeFilterValue( filter.Name ));
 
-              // SizeLimit stays on the shared searcher afterwards and affects later calls that do
+              // SizeLimit stays on the thread's searcher afterwards and affects later calls that do
               // not reset it.
               Searcher.SizeLimit = maxResults;
               Searcher.Filter = f.ToString() ;
@@ -172,6 +175,10 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
                           objs.Add(dirObj);
                       }
                   }
+              }
+              if (results != null)
+              {
+                  results.Dispose();
               }
            }
 
@@ -246,13 +253,17 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
                     }
               }
            }
+           if( results != null )
+           {
+              results.Dispose();
+           }
 
            return objs ;
         }
 
         /// <summary>
         /// Returns an empty list, never null, for an empty DN or an unknown group. Each member
-        /// costs one extra query, run on the same shared searcher whose Filter is overwritten each
+        /// costs one extra query, run on the same searcher whose Filter is overwritten each
         /// time. Members outside user, group and contact are skipped, and nested group members are
         /// not expanded.
         /// </summary>

@@ -118,15 +118,15 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
         #region Enumerate Email Identities
 
         /// <summary>
-        /// This merges the group identities into the cached entry collection itself, so each read
-        /// adds them to m_entryEmailIdentities again and later EntryEmailIdentities reads include
-        /// group addresses.
+        /// A new collection of the entry's identities followed by the group identities; the
+        /// cached entry collection is left as it is.
         /// </summary>
         public EmailIdentities EntryAndGroupEmailIdentities
         {
             get
             {
-                EmailIdentities ids = EntryEmailIdentities;
+                EmailIdentities ids = new EmailIdentities();
+                ids.AddIdentities(EntryEmailIdentities);
                 ids.AddIdentities(GroupEmailIdentities);
                 return ids;
             }
@@ -203,6 +203,7 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
                         DirectoryEntry groupEntry = group.GetDirectoryEntry();
                         entries.Add(groupEntry);
                     }
+                    groups.Dispose();
                 }
             }
 

@@ -62,9 +62,11 @@ namespace Intel.Security.Erm.Common.Scheduling
 
             lock (sync)
             {
-                // Keys must be unique, so a second task with exactly the same run time throws
-                // ArgumentException.
-                sl.Add(timerTask.RunDate, timerTask);
+                // Keys must be unique, so a second task with exactly the same run time is keyed a
+                // tick later; it still runs at its own RunDate, after the first.
+                DateTime key = timerTask.RunDate;
+                while (sl.ContainsKey(key)) key = key.AddTicks(1);
+                sl.Add(key, timerTask);
                 // Wakes the scheduler so a new earlier task cuts short its current timed wait.
                 Monitor.Pulse(sync);
                 return timerTask;
