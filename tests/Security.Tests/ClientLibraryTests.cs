@@ -66,6 +66,20 @@ namespace Security.Tests
                 Assert.Equal("Everyone", Ui.Field<TextBox>(form, "txtReadUsers").Text);
             }
             Assert.Equal(UserAccessLevel.Read, UserAccessLevel.GetAccessLevel(policy.PolicyTemplateUsers["ANYONE"]));
+
+            // "everyone" typed in lower case is the ANYONE principal; a policy's only Read user goes when the box is cleared.
+            var typed = new PermissionsPolicy();
+            typed.PolicyTemplateUsers.Add(new PermissionsPolicyUser("reader@example.test", new PermissionsPolicyUserRights(new PermissionsPolicyUserRight(EnterpriseRightsEnum.VIEW))));
+            foreach (string text in new[] { "everyone", "" })
+            {
+                using (var form = new SetAdHocPermissionsForm(typed, new ApplicationContextIdentity(Owner, "Viewer")))
+                {
+                    form.Show();
+                    Ui.Field<TextBox>(form, "txtReadUsers").Text = text;
+                    Ui.Field<Button>(form, "btnOK").PerformClick();
+                }
+                Assert.Equal(text == "" ? new string[0] : new[] { "ANYONE" }, typed.PolicyTemplateUsers.Select(u => u.UserId));
+            }
         }
 
         [Fact]
@@ -91,6 +105,14 @@ namespace Security.Tests
         [Fact]
         public void MoreOptionsSetExpiryReaderRightsRequestAddressAndConnection()
         {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try { MoreOptionsSetExpiryReaderRightsRequestAddressAndConnectionIn(); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        private void MoreOptionsSetExpiryReaderRightsRequestAddressAndConnectionIn()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             PermissionsPolicy policy = OwnedPolicy();
             policy.PolicyTemplateUsers.Add(new PermissionsPolicyUser("reader@example.test", new PermissionsPolicyUserRights(new PermissionsPolicyUserRight(EnterpriseRightsEnum.VIEW))));
             using (var form = new SetAdHocMoreOptionsForm(policy, new ApplicationContextIdentity(Owner, "Viewer")))
@@ -118,6 +140,16 @@ namespace Security.Tests
                 Assert.Contains(choose("reader@example.test", UserAccessLevel.Custom), m => m.Contains("You cannot change access level to 'Custom'"));
                 Ui.Call(form, "btnOK_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            // The expiry is read back on a machine with another date order.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            var moved = OwnedPolicy();
+            moved.ApplicationSpecificData["MSODFLTUSER"] = policy.ApplicationSpecificData["MSODFLTUSER"];
+            using (var form = new SetAdHocMoreOptionsForm(moved, new ApplicationContextIdentity(Owner, "Viewer")))
+            {
+                form.Show();
+                Assert.Equal(policy.ContentExpirationDate.ToLocalTime().Date, Ui.Field<DateTimePicker>(form, "dtpDocExpiration").Value.Date);
             }
 
             Assert.StartsWith("VIEW,EXTRACT,PRINT,OBJMODEL,", policy.ApplicationSpecificData["MSODFLTUSER"]);
@@ -270,6 +302,23 @@ namespace Security.Tests
             Environment.SetEnvironmentVariable("CONTENT_PROTECTION_STANDIN_EMAIL", TestEnvironment.Email);
             session.Identities.ActivateIdentity();
             selector.Close();
+
+            // A failing removal is reported and the identity stays listed.
+            using (var failing = new IrmIdentitySelector(new UnreachableIdentities(), session.Identities.GetIdentities()))
+            {
+                failing.Show();
+                var shown = Ui.Answering(DialogResult.OK, () => Ui.Field<Button>(failing, "_removeButton").PerformClick());
+                Assert.Contains(shown, s => s.Contains("Unable to remove user account credentials"));
+                Assert.Single(Ui.Field<ListBox>(failing, "_identitiesListBox").Items);
+            }
+        }
+
+        /// <summary>Identities whose server cannot be reached.</summary>
+        private class UnreachableIdentities : IIrmSessionIdentities
+        {
+            public IrmIdentity ActivateIdentity() { throw new System.Runtime.InteropServices.COMException("No connection", unchecked((int)0x80041810)); }
+            public void RemoveIdentity(IrmIdentity identity) { ActivateIdentity(); }
+            public IrmIdentityCollection GetIdentities(bool activateOnNone) { return new IrmIdentityCollection(); }
         }
 
         [Fact]

@@ -289,12 +289,12 @@ namespace Intel.Security.Erm.Common.Client.Config
                     }
                     else
                     {
-                        // This key and the XPS key below are opened without using, so they are
-                        // released only when finalized.
+                        // This key and the XPS key below are closed once the value is deleted.
                         RegistryKey officeAdminTemplateKey = Registry.CurrentUser.OpenSubKey(String.Format(DRM_REGISTRYPATH_FORMAT, officeRegistryPath), true);
                         if (officeAdminTemplateKey != null)
                         {
                             officeAdminTemplateKey.DeleteValue("AdminTemplatePath", false);
+                            officeAdminTemplateKey.Close();
                         }
                     }
                 }
@@ -308,6 +308,7 @@ namespace Intel.Security.Erm.Common.Client.Config
                     if (xpsAdminTemplateKey != null)
                     {
                         xpsAdminTemplateKey.DeleteValue("AdminTemplatePath", false);
+                        xpsAdminTemplateKey.Close();
                     }
                 }
             }

@@ -126,7 +126,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
         }
 
         /// <summary>
-        /// Usage: "MSODFLTUSER=31-5-2014 9:28:23Z"
+        /// Usage: "MSODFLTUSER=05/31/2014 09:28:23Z"
         /// </summary>
         private DateTime GetAppSpecificDataDocExpiration()
         {
@@ -146,7 +146,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                     {
                         try
                         {
-                            x = DateTime.Parse(s);
+                            x = DateTime.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
                             // When the text ends in "Z", DateTime.Parse returns local time with
                             // Kind Local; converting back gives the stored UTC instant.
                             if (x.Kind == DateTimeKind.Local)
@@ -357,11 +357,11 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                     {
                         // The policy's expiry is also updated here, in UTC.
                         DateTime dt = mPolicy.ContentExpirationDate = dtpDocExpiration.Value.ToUniversalTime();
-                        // The date is in UTC, hence the "Z". It uses the current culture's short
-                        // date format and is read back with DateTime.Parse. With copy and print
-                        // checked, the result looks like "VIEW,EXTRACT,PRINT,<short date>
+                        // The date is in UTC, hence the "Z". It uses the invariant culture's short
+                        // date format, so any machine reads it back the same. With copy and print
+                        // checked, the result looks like "VIEW,EXTRACT,PRINT,05/31/2014
                         // 09:28:23Z".
-                        viewrights.AppendFormat("{0}{1} {2:00}:{3:00}:{4:00}Z", delimiter, dt.ToShortDateString(),
+                        viewrights.AppendFormat("{0}{1} {2:00}:{3:00}:{4:00}Z", delimiter, dt.ToString("d", System.Globalization.CultureInfo.InvariantCulture),
                             dt.Hour, dt.Minute, dt.Second); 
                     }
                     else
@@ -519,6 +519,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                 mPolicy = form.Permissions;
                 SetPermissionDisplayElements();
             }
+            form.Dispose();
         }
 
         private void btnRemove_Click(object sender, EventArgs e)

@@ -405,7 +405,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
         private void RemoveReadAndChangeLevelUsers()
         {
             // try to avoid this if not necessary.
-            if (1 < mPolicy.PolicyTemplateUsers.Count)
+            if (0 < mPolicy.PolicyTemplateUsers.Count)
             {
                 // Entries are collected first and removed after the loop, because removing from
                 // the collection while enumerating it would break the enumeration.
@@ -487,8 +487,9 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                 // Enumerate user(s) and set their access
                 foreach (UserAccessLevel userAccessLevel in ParseEmailList(txtReadUsers.Text.Trim(), "Read"))
                 {
-                    // The box shows "Everyone", but the policy stores that principal as "ANYONE".
-                    sEmail = (userAccessLevel.Name.Equals("Everyone")) ? "ANYONE" : userAccessLevel.Name;
+                    // The box shows "Everyone" (typed in any case), but the policy stores that principal
+                    // as "ANYONE".
+                    sEmail = (userAccessLevel.Name.Equals("Everyone", StringComparison.OrdinalIgnoreCase)) ? "ANYONE" : userAccessLevel.Name;
                     
                     policyUser = GetPolicyUser(sEmail, EnterpriseRightsEnum.VIEW);
 
@@ -505,7 +506,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                 // Enumerate user(s) and set their access
                 foreach (UserAccessLevel userAccessLevel in ParseEmailList(txtChangeUsers.Text.Trim(), "Change"))
                 {
-                    sEmail = (userAccessLevel.Name.Equals("Everyone")) ? "ANYONE" : userAccessLevel.Name;
+                    sEmail = (userAccessLevel.Name.Equals("Everyone", StringComparison.OrdinalIgnoreCase)) ? "ANYONE" : userAccessLevel.Name;
 
                     policyUser = GetPolicyUser(sEmail, EnterpriseRightsEnum.EDIT);
 
@@ -1110,6 +1111,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                     // Transfer the updated policy to this dialog's object.
                     mPolicy = form.Permissions;
                 }
+                form.Dispose();
                 this.DialogResult = result;
                 Close();
             }

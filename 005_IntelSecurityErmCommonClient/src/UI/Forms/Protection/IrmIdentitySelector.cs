@@ -148,8 +148,16 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Protection
             if (_identitiesListBox.SelectedIndex != -1)
             {
                 // The identity is removed from the protector before the local list; if this call
-                // throws, nothing catches it and the list keeps the entry.
-                Protector.RemoveIdentity(SelectedIdentity);
+                // throws, the failure is shown and the list keeps the entry.
+                try
+                {
+                    Protector.RemoveIdentity(SelectedIdentity);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(String.Format("Unable to remove user account credentials\nReason: {0}", ex.Message), "Manage Credentials");
+                    return;
+                }
 
                 if (Collection.Remove(SelectedIdentity))
                 {
@@ -191,20 +199,21 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Protection
             // The dialog is shown only when there is neither a default nor a single identity.
             if (id == null)
             {
-                var identitySelector = new IrmIdentitySelector(manager, ids);
-
-                // Any result other than Cancel counts as acceptance of the current selection.
-                if (identitySelector.SelectIdentity() == DialogResult.Cancel)
+                using (var identitySelector = new IrmIdentitySelector(manager, ids))
                 {
-                    throw new OperationCanceledException("The user cancelled the identity selection operation.");
-                }
+                    // Any result other than Cancel counts as acceptance of the current selection.
+                    if (identitySelector.SelectIdentity() == DialogResult.Cancel)
+                    {
+                        throw new OperationCanceledException("The user cancelled the identity selection operation.");
+                    }
 
-                id = identitySelector.SelectedIdentity;
+                    id = identitySelector.SelectedIdentity;
+                }
 
                 // OK pressed with nothing selected ends here.
                 if (id == null)
                 {
-                    throw new ArgumentNullException("There are no identities available");
+                    throw new ArgumentNullException(null, "There are no identities available");
                 }
             }
 
