@@ -29,11 +29,11 @@ namespace ErmExternalUserConfig
             }
             catch (Exception ex3)
             {
-                // Falls back to the platform event log with the logging failure itself, not the
-                // original exception; if that also fails, the error is dropped.
+                // Falls back to the platform event log with the original exception; if that also
+                // fails, the error is dropped.
                 try
                 {
-                    System.Diagnostics.EventLog.WriteEntry(EventSource, ex3.ToString());
+                    System.Diagnostics.EventLog.WriteEntry(EventSource, ex.ToString());
                 }
                 catch (Exception)
                 {
