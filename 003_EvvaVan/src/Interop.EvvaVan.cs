@@ -31,8 +31,8 @@ namespace EvvaVan
     public class FindResultClass : IFindResult, FindResult
     {
         /// <summary>
-        /// PreserveSig hands back the COM method's return value directly, so a failing HRESULT
-        /// surfaces as this int rather than an exception.
+        /// Each member is called through the dispatch-only IFindResult by its DispId, so the value
+        /// returned is the method's own result from IDispatch::Invoke, as on every dispinterface.
         /// </summary>
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall), PreserveSig]
         public virtual extern int GetFindPageNum();
