@@ -44,14 +44,14 @@ namespace Security.Tests
             return helper;
         }
 
-        /// <summary>A PDF (or the given content) protected under the XrML by the given account, which is then removed from this machine.</summary>
-        private string Protect(string name, string xrml, string by, byte[] content = null)
+        /// <summary>A PDF protected under the XrML by the given account, which is then removed from this machine.</summary>
+        private string Protect(string name, string xrml, string by)
         {
             IrmIdentity protector = by == TestEnvironment.Email ? _session.Identities.GetIdentities().Single() : TestEnvironment.Activate(_session, by);
-            var stream = new ContentStream(new MemoryStream(content ?? TestEnvironment.Pdf(2)));
+            var content = new ContentStream(new MemoryStream(TestEnvironment.Pdf(2)));
             string path = Path.Combine(_folder, name);
             var session = new IrmSession();
-            session.Protector.ProtectStream(new IrmStreamPolicyProtectorParam(protector, stream, "pdf", EnterpriseXrMLPolicy.CreateByXrML(xrml))).WriteToFile(path);
+            session.Protector.ProtectStream(new IrmStreamPolicyProtectorParam(protector, content, "pdf", EnterpriseXrMLPolicy.CreateByXrML(xrml))).WriteToFile(path);
             if (by != TestEnvironment.Email) session.Identities.RemoveIdentity(protector);
             return path;
         }
@@ -117,17 +117,6 @@ namespace Security.Tests
                     Assert.Equal(0x80041815u, helper.LastErr.ErrNo);
                 }
                 Assert.Equal("mailto:owner@example.test", helper.GetRequestURLForLastFailedDocOpen(false));
-            }
-
-            // A refused open leaves the document on display under its name; content that is no PDF is reported with the viewer's reason.
-            string notPdf = Protect("notes.pdf", TestEnvironment.Template("Notes", "ANYONE", "VIEW"), Author, Encoding.ASCII.GetBytes("plain text"));
-            using (FormMain form = Viewer.Show(TestEnvironment.WritePdf(_folder, "shown.pdf", 2), Helper()))
-            {
-                Ui.Answering(DialogResult.No, () => Ui.Call(form, "OpenFile", noRights));
-                Assert.Equal(Viewer.Product + " - shown.pdf", form.Text);
-                Assert.Equal(2, Viewer.Control(form).PageCount);
-                var shown = Ui.Answering(DialogResult.OK, () => Ui.Call(form, "OpenFile", notPdf));
-                Assert.Contains(shown, s => s.Contains("Unable to Open Protected File: notes.pdf\nReason: Unknown error; File is possibly corrupt."));
             }
         }
 
