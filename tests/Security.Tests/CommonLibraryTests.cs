@@ -273,7 +273,7 @@ namespace Security.Tests
 
             Assert.True(ran.Wait(5000));
             Assert.False(removedRan);
-            Assert.True(first.Completed && second.Completed);
+            Assert.True(SpinWait.SpinUntil(() => first.Completed && second.Completed, 5000));
             Assert.Throws<InvalidOperationException>(() => VolatileTaskScheduler.Add(DateTime.Now.AddMinutes(-1), () => { }));
         }
     }
