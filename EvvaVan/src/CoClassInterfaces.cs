@@ -55,7 +55,3 @@ namespace EvvaVan
     /// </summary>
     public interface Link_Dest { }
 }
-
-namespace stdole
-{
-}

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace EvvaVan
 {
 	[ComImport]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[Guid("AD2DDD7F-BF10-4EA8-B3B6-DD499C283F6C")]
 	[ClassInterface(ClassInterfaceType.None)]
 	public class PDFPageAnnotsClass : IPDFPageAnnots, PDFPageAnnots

@@ -7,7 +7,7 @@ namespace EvvaVan
 	[ComImport]
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("8D350DBB-268C-4E37-A0B1-726B044CC830")]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	public class PDFOutlineClass : IPDFOutline, PDFOutline
 	{
 		[MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]

@@ -11,7 +11,7 @@ namespace EvvaVan {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("B363BA52-4FDB-42B6-ACA7-C9C6C1223236")]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("EvvaVan._DEvviriaReaderSDKEvents\0\0")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(34)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     public class EvviriaReaderSDKClass : _DEvviriaReaderSDK, EvviriaReaderSDK, _DEvviriaReaderSDKEvents_Event {
         
         /// <summary>

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace EvvaVan
 {
 	[ComImport]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("A7221169-0736-4813-B1EB-583674AE4E86")]
 	public class PDFWatermarkMgrClass : IPDFWatermarkMgr, PDFWatermarkMgr

@@ -9,7 +9,7 @@ namespace EvvaVan
 	/// interfaces, since no class interface is generated.
 	/// </summary>
 	[ComImport]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("B4723443-08D4-497B-A0A7-E46B386F2965")]
 	public class PDFPrinterClass : IPDFPrinter, PDFPrinter

@@ -9,7 +9,7 @@ namespace EvvaVan
 	/// activation of the field object.
 	/// </summary>
 	[ComImport]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[Guid("B5B7F178-47CD-4510-BE6B-D53552B023BF")]
 	[ClassInterface(ClassInterfaceType.None)]
 	public class PDFFormFieldClass : IPDFFormField, PDFFormField

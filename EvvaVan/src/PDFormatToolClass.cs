@@ -7,7 +7,7 @@ namespace EvvaVan
 	[ComImport]
 	[Guid("3E4583E2-F5E0-43F2-B4F8-039AEDB97DE3")]
 	[ClassInterface(ClassInterfaceType.None)]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	public class PDFormatToolClass : IPDFormatTool, PDFormatTool
 	{
 		[MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]

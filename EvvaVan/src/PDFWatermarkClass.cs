@@ -6,7 +6,7 @@ namespace EvvaVan
 {
 	[ComImport]
 	[Guid("314D025E-1373-45A7-871B-52371CBCFF6A")]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ClassInterface(ClassInterfaceType.None)]
 	public class PDFWatermarkClass : IPDFWatermark, PDFWatermark
 	{

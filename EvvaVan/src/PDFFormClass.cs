@@ -9,7 +9,7 @@ namespace EvvaVan
 	/// TypeLibType 2 marks the coclass as creatable, and no class interface is generated.
 	/// </summary>
 	[ComImport]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[Guid("AC4E233B-5F2B-419E-B48D-996AF84CE9B6")]
 	[ClassInterface(ClassInterfaceType.None)]
 	public class PDFFormClass : IPDFForm, PDFForm
