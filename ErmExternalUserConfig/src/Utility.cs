@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using Intel.Security.Erm.Common.Client.Audit;
-using Intel.Security.Erm.Common.Client.Config;
 
 
 namespace ErmExternalUserConfig
@@ -27,13 +26,13 @@ namespace ErmExternalUserConfig
             {
                 ErmEventLog.WriteException(EventSource, ex);
             }
-            catch (Exception ex3)
+            catch (Exception)
             {
                 // Falls back to the platform event log with the original exception; if that also
                 // fails, the error is dropped.
                 try
                 {
-                    System.Diagnostics.EventLog.WriteEntry(EventSource, ex.ToString());
+                    EventLog.WriteEntry(EventSource, ex.ToString());
                 }
                 catch (Exception)
                 {
@@ -50,11 +49,11 @@ namespace ErmExternalUserConfig
             {
                 ErmEventLog.CreateSource(EventSource);
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
                 try
                 {
-                    System.Diagnostics.EventLog.WriteEntry(EventSource, ex3.ToString());
+                    EventLog.WriteEntry(EventSource, ex.ToString());
                 }
                 catch (Exception)
                 {
@@ -67,13 +66,13 @@ namespace ErmExternalUserConfig
             try
             {
                 // Removing the source leaves the fallback write below with no registered source.
-                System.Diagnostics.EventLog.DeleteEventSource(EventSource);
+                EventLog.DeleteEventSource(EventSource);
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
                 try
                 {
-                    System.Diagnostics.EventLog.WriteEntry(EventSource, ex3.ToString());
+                    EventLog.WriteEntry(EventSource, ex.ToString());
                 }
                 catch (Exception)
                 {
