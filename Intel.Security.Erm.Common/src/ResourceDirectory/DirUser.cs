@@ -44,7 +44,7 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
                 ds.Filter = @"(ou=Workers)";
                 // This result is used only to get an entry, and may be absent; the searcher's root
                 // is not changed, so the employeeID search still covers the whole catalog.
-                SearchResult root = (SearchResult)ds.FindOne();
+                SearchResult root = ds.FindOne();
                 DirectoryEntry entry = (root != null) ? root.GetDirectoryEntry() : null;
                 ds.Filter = string.Format(CultureInfo.InvariantCulture, "(employeeID={0})", EscapeFilterValue(mgrWwid));
                 SearchResult user = ds.FindOne();

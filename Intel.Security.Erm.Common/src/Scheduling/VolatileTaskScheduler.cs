@@ -16,20 +16,20 @@ namespace Intel.Security.Erm.Common.Scheduling
         public static readonly TimeSpan MaxPassed;
 
         private static readonly object sync;
-        private static Thread mt;
+        private static Thread schedulerThread;
 
-        private static SortedList<DateTime, VolatileTimerTask> sl;
+        private static SortedList<DateTime, VolatileTimerTask> tasks;
 
         static VolatileTaskScheduler()
         {
             MaxPassed = TimeSpan.FromSeconds( -5 );
             sync = new object();
-            sl = new SortedList<DateTime, VolatileTimerTask>();
-            mt = new Thread( Scheduler );
+            tasks = new SortedList<DateTime, VolatileTimerTask>();
+            schedulerThread = new Thread( Scheduler );
 
-            mt.Name = "NewTimerScheduler";
-            mt.IsBackground = true;
-            mt.Start();
+            schedulerThread.Name = "NewTimerScheduler";
+            schedulerThread.IsBackground = true;
+            schedulerThread.Start();
         }
 
         public static VolatileTimerTask Add(TimeSpan runAt, Action action)
@@ -65,8 +65,8 @@ namespace Intel.Security.Erm.Common.Scheduling
                 // Keys must be unique, so a second task with exactly the same run time is keyed a
                 // tick later; it still runs at its own RunDate, after the first.
                 DateTime key = timerTask.RunDate;
-                while (sl.ContainsKey(key)) key = key.AddTicks(1);
-                sl.Add(key, timerTask);
+                while (tasks.ContainsKey(key)) key = key.AddTicks(1);
+                tasks.Add(key, timerTask);
                 // Wakes the scheduler so a new earlier task cuts short its current timed wait.
                 Monitor.Pulse(sync);
                 return timerTask;
@@ -82,10 +82,10 @@ namespace Intel.Security.Erm.Common.Scheduling
 
             lock (sync)
             {
-                var index = sl.IndexOfValue(timerTask);
+                var index = tasks.IndexOfValue(timerTask);
                 if (index > -1)
                 {
-                    sl.RemoveAt(index);
+                    tasks.RemoveAt(index);
                     // Marks the canceled task so Completed reports true.
                     Interlocked.Exchange(ref timerTask.completed, 1);
                     return true;
@@ -106,22 +106,22 @@ namespace Intel.Security.Erm.Common.Scheduling
                 {
                     WaitCallback callback = null;
 
-                    while (sl.Count == 0)
+                    while (tasks.Count == 0)
                     {
                         Monitor.Wait(sync);
                     }
 
-                    var first = sl.Values[0];
+                    var first = tasks.Values[0];
 
                     if (first.Completed)
                     {
-                        sl.RemoveAt( 0 );
+                        tasks.RemoveAt( 0 );
                     }
                     else if (first.RunDate <= DateTime.Now)
                     {
                         // Removed before queuing so each task is dispatched once. Its action runs
                         // on a pool thread, outside the lock.
-                        sl.RemoveAt( 0 );
+                        tasks.RemoveAt( 0 );
 
                         // callback is reset every iteration, so each delegate captures that
                         // iteration's task.
