@@ -27,7 +27,7 @@ namespace Intel.Security.Erm.Common.Client.Config
             {
                 // A missing value reads as -1, which is kept apart from any zone number so it can
                 // map to Absent. A value of another registry type would make this cast throw.
-                int value = (int)Key.GetValue("https", (int)-1);
+                int value = (int)Key.GetValue("https", -1);
                 if (value == -1)
                 {
                     return PropertyState.Absent;

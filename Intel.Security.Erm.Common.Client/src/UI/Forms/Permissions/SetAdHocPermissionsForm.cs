@@ -747,11 +747,11 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                         TextBox txtInput;
                         if (lbNameHint.Location.Y == (txtReadUsers.Location.Y + txtReadUsers.Size.Height))
                         {
-                            txtInput = txtReadUsers as TextBox;
+                            txtInput = txtReadUsers;
                         }
                         else
                         {
-                            txtInput = txtChangeUsers as TextBox;
+                            txtInput = txtChangeUsers;
                         }
                         SelectHint(txtInput);
                         RemoveSpecialChars(txtInput);
@@ -799,11 +799,11 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                     2,
                     null);
                 // Verify the name matches.
-                if (null != groupList && 0 < groupList.Count && !String.IsNullOrEmpty(((ResourceDirectory.ActiveDirectoryObject)groupList[0]).Entry.Name))
+                if (null != groupList && 0 < groupList.Count && !String.IsNullOrEmpty(groupList[0].Entry.Name))
                 {
                     // The directory match is looser. The entry name, lower-cased and stripped of
                     // backslashes, only has to contain the input.
-                    string szAD = ((ResourceDirectory.ActiveDirectoryObject)groupList[0]).Entry.Name.ToLower();
+                    string szAD = groupList[0].Entry.Name.ToLower();
                     szAD = szAD.Replace("\\", "");
                     if (szAD.Contains(szName.ToLower()))
                     {
@@ -950,11 +950,11 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
             TextBox txtInput;
             if (lbNameHint.Location.Y == (txtReadUsers.Location.Y + txtReadUsers.Size.Height))
             {
-                txtInput = txtReadUsers as TextBox;
+                txtInput = txtReadUsers;
             }
             else
             {
-                txtInput = txtChangeUsers as TextBox;
+                txtInput = txtChangeUsers;
             }
             SelectHint(txtInput);
             RemoveSpecialChars(txtInput);
