@@ -20,12 +20,12 @@ namespace Intel.Security.Erm.Common.ContentProtection
         public bool IsFileProtected(IrmFileProtectorParam fileParam)
         {
             // Any nonzero native result counts as protected.
-            return this.Session.NativeSession.IsFileProtected(fileParam.SourceFilePath) == 0 ? false : true;
+            return this.Session.NativeSession.IsFileProtected(fileParam.SourceFilePath) != 0;
         }
 
         public bool IsStreamProtected(IrmStreamProtectorParam streamParam)
         {
-            return this.Session.NativeSession.IsStreamProtected(streamParam.ContentStream, streamParam.ContentType) == 0 ? false : true;
+            return this.Session.NativeSession.IsStreamProtected(streamParam.ContentStream, streamParam.ContentType) != 0;
         }
 
         /// <summary>

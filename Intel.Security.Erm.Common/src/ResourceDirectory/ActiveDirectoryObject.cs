@@ -14,13 +14,4 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
 
         public DirectoryEntry Entry { get; private set; }
     }
-
-    /// <summary>
-    /// Flags of the userAccountControl attribute.
-    /// </summary>
-    [System.Flags]
-    public enum UserAccountFlags
-    {
-        AccountIsDisabled = 0x0002
-    }
 }

@@ -39,7 +39,7 @@ namespace Intel.Security.Erm.Common.ContentProtection.Policy
             {
                 // The native flag is an int; only exactly 1 reads as true, and writes store 1 or
                 // 0.
-                return this.mPolicyInfo.IsOfficialTemplate == 1 ? true : false;
+                return this.mPolicyInfo.IsOfficialTemplate == 1;
             }
             set
             {
@@ -80,9 +80,9 @@ namespace Intel.Security.Erm.Common.ContentProtection.Policy
                 // release it.  If the object was never marshaled (no RCW was created)
                 // then we don't need to call Marshal.ReleaseComObject.  Doing so is an error.
                 // 
-                if (System.Runtime.InteropServices.Marshal.IsComObject(this.mPolicyInfo))
+                if (Marshal.IsComObject(this.mPolicyInfo))
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.mPolicyInfo);
+                    Marshal.ReleaseComObject(this.mPolicyInfo);
                 }
             }
             catch (Exception)
