@@ -250,7 +250,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
 
             dgvUserAccessLevel.DataSource = _arr;
             ckDocExpiresOn.Checked =
-                ((mPolicy.ContentExpirationDate.Equals(EnterprisePolicyConstants.DateNotSet)) ? false : true);
+                !mPolicy.ContentExpirationDate.Equals(EnterprisePolicyConstants.DateNotSet);
             // With no expiry, the picker shows one year from now. The picker holds local time,
             // while the policy holds UTC.
             dtpDocExpiration.Value = (mPolicy.ContentExpirationDate.Equals(EnterprisePolicyConstants.DateNotSet)) ?
