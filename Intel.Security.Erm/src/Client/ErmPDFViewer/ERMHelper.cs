@@ -139,16 +139,16 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             return mManifestFilePath;
         }
 
-        // Note: ErmProtectionManager is replaced with IrmSessionX.Protector
+        // Note: ErmProtectionManager is replaced with IrmSession.Protector
         public IrmSessionProtector ErmProtectionManager
         {
             get
             {
-                return IrmSessionX.Protector;
+                return IrmSession.Protector;
             }
         }
 
-        public IrmSession IrmSessionX
+        public IrmSession IrmSession
         {
             get
             {
@@ -171,7 +171,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 // selection runs again on the next read.
                 if (m_ProtectionIdentity == null)
                 {
-                    m_ProtectionIdentity = IrmIdentitySelector.AcquireProtectionIdentity(IrmSessionX.Identities);
+                    m_ProtectionIdentity = IrmIdentitySelector.AcquireProtectionIdentity(IrmSession.Identities);
                 }
                 return m_ProtectionIdentity;
             }
@@ -236,7 +236,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             {
                 // True is passed as -1, the COM VARIANT_BOOL form of true; false as 0.
                 int bDsbl = bDisable ? -1 : 0;
-                IrmSessionX.Protector.RegisterContent(bDsbl);
+                IrmSession.Protector.RegisterContent(bDsbl);
             }
             catch
             {
@@ -379,7 +379,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 IrmStreamProtectorParam upp = new IrmStreamProtectorParam(ProtectionIdentity,
                                                             pStreamContentsFile, CONTENT_TYPE_PDF);
                 // Note: Unprotect the document
-                UnprotectedStreamResult usRes = IrmSessionX.Protector.UnprotectStream(upp);
+                UnprotectedStreamResult usRes = IrmSession.Protector.UnprotectStream(upp);
 
                 // A protected file with no policy users at all is treated as no access; the policy
                 // information is kept first so GetRequestURLForLastFailedDocOpen can offer the
@@ -597,7 +597,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                             IrmStreamLicenseProtectorParam(ProtectionIdentity,
                                                             ip, CONTENT_TYPE_PDF, m_ContentLicense);
 
-                        ps = IrmSessionX.Protector.ProtectStream(pp);
+                        ps = IrmSession.Protector.ProtectStream(pp);
                     }
                     else
                     {
@@ -606,7 +606,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                             EnterpriseXrMLPolicy.CreateByXrML(xrmlTemplate));
 
                         // Protect document
-                        ps = IrmSessionX.Protector.ProtectStream(pp);
+                        ps = IrmSession.Protector.ProtectStream(pp);
                     }
 
                     // success
@@ -677,19 +677,19 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                         IrmStreamLicenseProtectorParam pp = new
                             IrmStreamLicenseProtectorParam(ProtectionIdentity,
                                                            ip, CONTENT_TYPE_PDF, m_ContentLicense);
-                        ps = IrmSessionX.Protector.ProtectStream(pp);
+                        ps = IrmSession.Protector.ProtectStream(pp);
                     }
                     else
                     {
                         // The policy is built from Permissions as edited through the Set/Remove
                         // calls below.
-                        IEnterpriseXrMLPolicy entXrmlPolicy = IrmSessionX.Policies.CreateXrMLPolicyTemplate(
+                        IEnterpriseXrMLPolicy entXrmlPolicy = IrmSession.Policies.CreateXrMLPolicyTemplate(
                                     ProtectionIdentity, Permissions);
 
                         IrmStreamPolicyProtectorParam pp = new
                             IrmStreamPolicyProtectorParam(ProtectionIdentity, ip,
                                                           CONTENT_TYPE_PDF, entXrmlPolicy);
-                        ps = IrmSessionX.Protector.ProtectStream(pp);
+                        ps = IrmSession.Protector.ProtectStream(pp);
                     }
 
                     // success

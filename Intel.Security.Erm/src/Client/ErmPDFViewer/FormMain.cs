@@ -1753,16 +1753,16 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 {
                     // The && belongs to the third operand of the ternary. With no pages the result
                     // is false; otherwise it is true unless the file came from the Internet cache.
-                    toolStripButtonToolSelectText.Enabled = toolStripButtonToolSelectGraphic.Enabled = toolStripButtonCut.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true && !m_OpenedFromTempInternetCache;
-                    toolStripMenuItemPrint.Enabled = toolStripButtonPrint.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
+                    toolStripButtonToolSelectText.Enabled = toolStripButtonToolSelectGraphic.Enabled = toolStripButtonCut.Enabled = 0 < axEvviriaReaderSDK1.PageCount && !m_OpenedFromTempInternetCache;
+                    toolStripMenuItemPrint.Enabled = toolStripButtonPrint.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
                     CheckSelectedEntry("", "Unrestricted Access");
                     // Unprotected documents have their permission state cleared on every refresh.
                     ErmHelper.RemovePermissionsAll();
                 }
                 // Same operator grouping as above: false with no pages, otherwise the negated
                 // Internet-cache flag.
-                toolStripMenuItemEdit.Enabled = restrictPermissionToolStripMenuItem.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true && !m_OpenedFromTempInternetCache;
-                toolStripMenuItemView.Enabled = toolStripMenuItemDocument.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
+                toolStripMenuItemEdit.Enabled = restrictPermissionToolStripMenuItem.Enabled = 0 < axEvviriaReaderSDK1.PageCount && !m_OpenedFromTempInternetCache;
+                toolStripMenuItemView.Enabled = toolStripMenuItemDocument.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
                 {
                     bool editOK;
 
@@ -1783,24 +1783,24 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
 
                     // Protect Document needs pages, full control when the document is protected,
                     // and a file outside the Internet cache.
-                    restrictPermissionToolStripMenuItem.Enabled = ((axEvviriaReaderSDK1.PageCount < 1) ? false : true) && ((!ErmHelper.HasDocumentProtection) || ErmHelper.HasFullControl(CurrentUser)) && !m_OpenedFromTempInternetCache;
+                    restrictPermissionToolStripMenuItem.Enabled = 0 < axEvviriaReaderSDK1.PageCount && ((!ErmHelper.HasDocumentProtection) || ErmHelper.HasFullControl(CurrentUser)) && !m_OpenedFromTempInternetCache;
 
-                    toolStripMenuItemPageFirst.Enabled = (((axEvviriaReaderSDK1.PageCount < 1) ? false : true));
-                    toolStripMenuItemPagePrevious.Enabled = ((axEvviriaReaderSDK1.CurPage <= 1) ? false : true);
-                    toolStripMenuItemPageNext.Enabled = ((axEvviriaReaderSDK1.CurPage >= axEvviriaReaderSDK1.PageCount) ? false : true);
-                    toolStripMenuItemPageLast.Enabled = ((axEvviriaReaderSDK1.CurPage >= axEvviriaReaderSDK1.PageCount) ? false : true);
+                    toolStripMenuItemPageFirst.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
+                    toolStripMenuItemPagePrevious.Enabled = (1 < axEvviriaReaderSDK1.CurPage);
+                    toolStripMenuItemPageNext.Enabled = (axEvviriaReaderSDK1.CurPage < axEvviriaReaderSDK1.PageCount);
+                    toolStripMenuItemPageLast.Enabled = (axEvviriaReaderSDK1.CurPage < axEvviriaReaderSDK1.PageCount);
 
-                    toolStripButtonToolNone.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
-                    toolStripButtonRotateLeft.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
-                    toolStripButtonRotateRight.Enabled = toolStripMenuItemRotatePages.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
+                    toolStripButtonToolNone.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
+                    toolStripButtonRotateLeft.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
+                    toolStripButtonRotateRight.Enabled = toolStripMenuItemRotatePages.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
 
-                    toolStripMenuItemPageFirst.Enabled = toolStripMenuItemPageLast.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
-                    toolStripMenuItemPageNext.Enabled = toolStripMenuItemPagePrevious.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
+                    toolStripMenuItemPageFirst.Enabled = toolStripMenuItemPageLast.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
+                    toolStripMenuItemPageNext.Enabled = toolStripMenuItemPagePrevious.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
 
-                    toolStripButtonFind.Enabled = toolStripMenuItemFind.Enabled = toolStripMenuItemFindNext.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
+                    toolStripButtonFind.Enabled = toolStripMenuItemFind.Enabled = toolStripMenuItemFindNext.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
 
-                    toolStripMenuItemZoomIn.Enabled = toolStripButtonZoomIn.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
-                    toolStripMenuItemZoomOut.Enabled = toolStripButtonZoomOut.Enabled = (axEvviriaReaderSDK1.PageCount < 1) ? false : true;
+                    toolStripMenuItemZoomIn.Enabled = toolStripButtonZoomIn.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
+                    toolStripMenuItemZoomOut.Enabled = toolStripButtonZoomOut.Enabled = 0 < axEvviriaReaderSDK1.PageCount;
 
                     // Zoom levels 0, 1 and 2 are the actual-size, fit-page and fit-width settings
                     // used by the zoom handlers. Only the matching menu item and button are
@@ -2011,7 +2011,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 // The current file is closed before the new stream is opened.
                 axEvviriaReaderSDK1.CloseFile();
 
-                if (axEvviriaReaderSDK1.OpenStream((System.Object)comStream, ""))
+                if (axEvviriaReaderSDK1.OpenStream(comStream, ""))
                 {
                     // The cache flag must be set before InitializeDocumentView, because the
                     // caption and menu state it builds read that flag.
@@ -2250,7 +2250,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
 
                 // The identity is acquired before any permission is touched. If this fails or
                 // finds no identity, the current protection stays as it was.
-                ErmHelper.ProtectionIdentity = IrmIdentitySelector.AcquireProtectionIdentity(ErmHelper.IrmSessionX.Identities);
+                ErmHelper.ProtectionIdentity = IrmIdentitySelector.AcquireProtectionIdentity(ErmHelper.IrmSession.Identities);
 
                 if (null == ErmHelper.ProtectionIdentity)
                 {
@@ -2572,13 +2572,13 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 // The session identity is reused when present; only otherwise is the user asked to
                 // pick one. Errors are shown and leave tempIdentity null, which restores the
                 // clone.
-                if (null == ErmHelper.IrmSessionX.Identity)
+                if (null == ErmHelper.IrmSession.Identity)
                 {
-                    tempIdentity = IrmIdentitySelector.AcquireProtectionIdentity(ErmHelper.IrmSessionX.Identities);
+                    tempIdentity = IrmIdentitySelector.AcquireProtectionIdentity(ErmHelper.IrmSession.Identities);
                 }
                 else
                 {
-                    tempIdentity = ErmHelper.IrmSessionX.Identity;
+                    tempIdentity = ErmHelper.IrmSession.Identity;
                 }
             }
             catch (COMException cex)
@@ -2664,8 +2664,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 // The protecting identity changes only for unprotected documents. On OK, the
                 // selected identity is used. Otherwise, when one was selected and the collection
                 // is not empty, the first identity in the collection is used.
-                IrmIdentityCollection collection = ErmHelper.IrmSessionX.Identities.GetIdentities(false);
-                IrmIdentitySelector ids = new IrmIdentitySelector(ErmHelper.IrmSessionX.Identities, collection);
+                IrmIdentityCollection collection = ErmHelper.IrmSession.Identities.GetIdentities(false);
+                IrmIdentitySelector ids = new IrmIdentitySelector(ErmHelper.IrmSession.Identities, collection);
                 DialogResult dr = ids.ShowDialog();
                 if (DialogResult.OK == dr && null != ids.SelectedIdentity && false == ErmHelper.HasDocumentProtection)
                 {
