@@ -116,11 +116,11 @@ namespace Intel.Security.Erm.Common.Policy
         {
             get
             {
-                return mPolicyIdentitites;
+                return mPolicyIdentities;
             }
             set
             {
-                mPolicyIdentitites = value;
+                mPolicyIdentities = value;
             }
         }
 
@@ -155,7 +155,7 @@ namespace Intel.Security.Erm.Common.Policy
         }
 
         #region Private Members
-        private IEnterprisePolicyIdentities mPolicyIdentitites;
+        private IEnterprisePolicyIdentities mPolicyIdentities;
         private IApplicationSpecificData mApplicationSpecificData;
         private XmlDocument mXrmlDocument;
         private string mPolicyUniqueIdentifier;

@@ -231,14 +231,14 @@ namespace Intel.Security.Erm.Common.Policy
             }
         }
 
-        public XrMLFedrationPrincipalCollection FederationPrincipals
+        public XrMLFederationPrincipalCollection FederationPrincipals
         {
             get
             {
                 XmlNode federationPrincipalsNode = this.NativeNode.SelectSingleNode( "//BODY/FEDERATIONPRINCIPALS" );
                 if( federationPrincipalsNode != null )
                 {
-                    return new XrMLFedrationPrincipalCollection( federationPrincipalsNode );
+                    return new XrMLFederationPrincipalCollection( federationPrincipalsNode );
                 }
                 return null;
             }
@@ -548,13 +548,13 @@ namespace Intel.Security.Erm.Common.Policy
     }
 
     // a collection of principals allowed to federate (convey rights) for the license
-    public class XrMLFedrationPrincipalCollection : List<XrMLPrincipal>
+    public class XrMLFederationPrincipalCollection : List<XrMLPrincipal>
     {
         /// <summary>
         /// Unlike XrMLIssuedPrincipalCollection there is no explicit null check here, so a null
         /// node fails at CloneNode with NullReferenceException.
         /// </summary>
-        public XrMLFedrationPrincipalCollection( XmlNode node )
+        public XrMLFederationPrincipalCollection( XmlNode node )
         {
             // clone to prevent remote disposal
             _node = node.CloneNode( true );

@@ -20,19 +20,19 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
             }
         }
 
-        public string ToSpaceSeperatedString()
+        public string ToSpaceSeparatedString()
         {
-            return this.ToSeperatedString(" ");
+            return this.ToSeparatedString(" ");
         }
 
-        public string ToSeperatedString(string seperator)
+        public string ToSeparatedString(string separator)
         {
             // Appends the separator after every item, so ["a","b"] with " " gives "a b "; an empty
             // list gives an empty string.
             StringBuilder sb = new StringBuilder();
             foreach (string item in this)
             {
-                sb.Append(item + seperator);
+                sb.Append(item + separator);
             }
 
             return sb.ToString();

@@ -59,7 +59,7 @@ namespace Intel.Security.Erm.Common.ContentProtection.Policy
             {
                 // Max runs only while filtering elements, so an empty collection returns null
                 // without throwing. On a tie, the first in list order wins.
-                var latestIdenetitites =
+                var latestIdentities =
                     (from listItem
                     in this
                     where listItem.CreationDate == (
@@ -67,9 +67,9 @@ namespace Intel.Security.Erm.Common.ContentProtection.Policy
                             select dateItem.CreationDate).Max()
                     select listItem);
 
-                if (latestIdenetitites.Count() > 0)
+                if (latestIdentities.Count() > 0)
                 {
-                    return latestIdenetitites.ElementAt(0);
+                    return latestIdentities.ElementAt(0);
                 }
 
                 return null;
