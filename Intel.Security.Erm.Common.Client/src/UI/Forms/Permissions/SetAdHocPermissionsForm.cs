@@ -223,7 +223,7 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
 
                     int countMissingEmailAddresses = 0;
                     string missingEmailAddresses = "";
-                    string seperator = "";
+                    string separator = "";
 
                     for (int i = 0; i <= selectedObjects.Length - 1; i++)
                     {
@@ -235,8 +235,8 @@ namespace Intel.Security.Erm.Common.Client.UI.Forms.Permissions
                             // Track the entries to report them.
                             countMissingEmailAddresses++;
 
-                            missingEmailAddresses = String.Format("{0}{1}{2}", missingEmailAddresses, seperator, selectedObjects[i].Name);
-                            seperator = ", ";
+                            missingEmailAddresses = String.Format("{0}{1}{2}", missingEmailAddresses, separator, selectedObjects[i].Name);
+                            separator = ", ";
 
                             continue;
                         }
