@@ -163,7 +163,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             this.eRMPDFViewerHelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.pnlBodyFull = new System.Windows.Forms.Panel();
-            this.pnlBodtEvviriaCtrl = new System.Windows.Forms.Panel();
+            this.pnlBodyEvviriaCtrl = new System.Windows.Forms.Panel();
             this.axEvviriaReaderSDK1 = new AxEvvaVan.AxEvviriaReaderSDK();
             this.label1 = new System.Windows.Forms.Label();
             this.pnlBodyMenus = new System.Windows.Forms.Panel();
@@ -213,7 +213,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.menuStrip1.SuspendLayout();
             this.pnlBodyFull.SuspendLayout();
-            this.pnlBodtEvviriaCtrl.SuspendLayout();
+            this.pnlBodyEvviriaCtrl.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.axEvviriaReaderSDK1)).BeginInit();
             this.pnlBodyMenus.SuspendLayout();
             this.toolStripTemplatePolicy.SuspendLayout();
@@ -893,7 +893,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             // 
             // pnlBodyFull
             // 
-            this.pnlBodyFull.Controls.Add(this.pnlBodtEvviriaCtrl);
+            this.pnlBodyFull.Controls.Add(this.pnlBodyEvviriaCtrl);
             this.pnlBodyFull.Controls.Add(this.pnlBodyMenus);
             this.pnlBodyFull.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlBodyFull.Location = new System.Drawing.Point(0, 24);
@@ -901,15 +901,15 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             this.pnlBodyFull.Size = new System.Drawing.Size(928, 581);
             this.pnlBodyFull.TabIndex = 3;
             // 
-            // pnlBodtEvviriaCtrl
+            // pnlBodyEvviriaCtrl
             // 
-            this.pnlBodtEvviriaCtrl.Controls.Add(this.axEvviriaReaderSDK1);
-            this.pnlBodtEvviriaCtrl.Controls.Add(this.label1);
-            this.pnlBodtEvviriaCtrl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnlBodtEvviriaCtrl.Location = new System.Drawing.Point(0, 51);
-            this.pnlBodtEvviriaCtrl.Name = "pnlBodtEvviriaCtrl";
-            this.pnlBodtEvviriaCtrl.Size = new System.Drawing.Size(928, 530);
-            this.pnlBodtEvviriaCtrl.TabIndex = 1;
+            this.pnlBodyEvviriaCtrl.Controls.Add(this.axEvviriaReaderSDK1);
+            this.pnlBodyEvviriaCtrl.Controls.Add(this.label1);
+            this.pnlBodyEvviriaCtrl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlBodyEvviriaCtrl.Location = new System.Drawing.Point(0, 51);
+            this.pnlBodyEvviriaCtrl.Name = "pnlBodyEvviriaCtrl";
+            this.pnlBodyEvviriaCtrl.Size = new System.Drawing.Size(928, 530);
+            this.pnlBodyEvviriaCtrl.TabIndex = 1;
             // 
             // axEvviriaReaderSDK1
             // 
@@ -1410,8 +1410,8 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.pnlBodyFull.ResumeLayout(false);
-            this.pnlBodtEvviriaCtrl.ResumeLayout(false);
-            this.pnlBodtEvviriaCtrl.PerformLayout();
+            this.pnlBodyEvviriaCtrl.ResumeLayout(false);
+            this.pnlBodyEvviriaCtrl.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.axEvviriaReaderSDK1)).EndInit();
             this.pnlBodyMenus.ResumeLayout(false);
             this.pnlBodyMenus.PerformLayout();
@@ -1502,7 +1502,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
         private System.Windows.Forms.ToolStripMenuItem eRMPDFViewerHelpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem1;
         private System.Windows.Forms.Panel pnlBodyFull;
-        private System.Windows.Forms.Panel pnlBodtEvviriaCtrl;
+        private System.Windows.Forms.Panel pnlBodyEvviriaCtrl;
         private System.Windows.Forms.Panel pnlBodyMenus;
         private System.Windows.Forms.ToolStrip toolStripTopFirst;
         private System.Windows.Forms.ToolStripButton toolStripButtonNew;
@@ -1863,7 +1863,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
         /// Case-insensitive substring test against the current user's Internet cache folder, so any
         /// file anywhere beneath it counts. An empty cache folder (none on this platform) matches no file.
         /// </summary>
-        private bool IsOpenedFromTempInternetCahce(string inFName)
+        private bool IsOpenedFromTempInternetCache(string inFName)
         {
             bool ok = false;
             string temporaryFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache).ToLower();
@@ -2015,7 +2015,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                 {
                     // The cache flag must be set before InitializeDocumentView, because the
                     // caption and menu state it builds read that flag.
-                    m_OpenedFromTempInternetCache = IsOpenedFromTempInternetCahce(inFName);
+                    m_OpenedFromTempInternetCache = IsOpenedFromTempInternetCache(inFName);
                     axEvviriaReaderSDK1.bDocumentModified = m_DocChanged = false;
                     axEvviriaReaderSDK1.CurrentTool = "Hand Tool";
                     InitializeDocumentView(inFName);
@@ -2161,7 +2161,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer
                     // The change flags are cleared and the cache flag is recomputed for the path
                     // just written. This makes the caption and menus reflect the new file.
                     axEvviriaReaderSDK1.bDocumentModified = m_DocChanged = m_PolicyChanged = false;
-                    m_OpenedFromTempInternetCache = IsOpenedFromTempInternetCahce(outFName);
+                    m_OpenedFromTempInternetCache = IsOpenedFromTempInternetCache(outFName);
 
                     setWindowCaption();
                     RefreshMenuItems();

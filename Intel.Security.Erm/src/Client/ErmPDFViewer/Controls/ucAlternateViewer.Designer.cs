@@ -32,7 +32,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer.Controls
             this.pnlSelectAViewer = new System.Windows.Forms.Panel();
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.bynChoseAnother = new System.Windows.Forms.Button();
+            this.btnChoseAnother = new System.Windows.Forms.Button();
             this.txtAlternateViewer = new System.Windows.Forms.TextBox();
             this.pnlPromptUser = new System.Windows.Forms.Panel();
             this.ckAskUser = new System.Windows.Forms.CheckBox();
@@ -62,7 +62,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer.Controls
             // 
             this.pnlSelectAViewer.Controls.Add(this.label3);
             this.pnlSelectAViewer.Controls.Add(this.label2);
-            this.pnlSelectAViewer.Controls.Add(this.bynChoseAnother);
+            this.pnlSelectAViewer.Controls.Add(this.btnChoseAnother);
             this.pnlSelectAViewer.Controls.Add(this.txtAlternateViewer);
             this.pnlSelectAViewer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlSelectAViewer.Location = new System.Drawing.Point(0, 30);
@@ -90,16 +90,16 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer.Controls
             this.label2.TabIndex = 4;
             this.label2.Text = "Alternate Viewer:";
             // 
-            // bynChoseAnother
+            // btnChoseAnother
             // 
-            this.bynChoseAnother.Location = new System.Drawing.Point(6, 66);
-            this.bynChoseAnother.Name = "bynChoseAnother";
-            this.bynChoseAnother.Size = new System.Drawing.Size(127, 23);
-            this.bynChoseAnother.TabIndex = 6;
-            this.bynChoseAnother.Text = "Select a Viewer..";
-            this.bynChoseAnother.UseVisualStyleBackColor = true;
-            this.bynChoseAnother.Visible = false;
-            this.bynChoseAnother.Click += new System.EventHandler(this.bynChoseAnother_Click);
+            this.btnChoseAnother.Location = new System.Drawing.Point(6, 66);
+            this.btnChoseAnother.Name = "btnChoseAnother";
+            this.btnChoseAnother.Size = new System.Drawing.Size(127, 23);
+            this.btnChoseAnother.TabIndex = 6;
+            this.btnChoseAnother.Text = "Select a Viewer..";
+            this.btnChoseAnother.UseVisualStyleBackColor = true;
+            this.btnChoseAnother.Visible = false;
+            this.btnChoseAnother.Click += new System.EventHandler(this.btnChoseAnother_Click);
             // 
             // txtAlternateViewer
             // 
@@ -212,7 +212,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer.Controls
         private System.Windows.Forms.Panel pnlSelectAViewer;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button bynChoseAnother;
+        private System.Windows.Forms.Button btnChoseAnother;
         private System.Windows.Forms.TextBox txtAlternateViewer;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
     }

@@ -67,7 +67,7 @@ namespace Intel.Security.Erm.Client.ErmPDFViewer.Controls
             mIsModified = false;
         }
 
-        private void bynChoseAnother_Click(object sender, EventArgs e)
+        private void btnChoseAnother_Click(object sender, EventArgs e)
         {
             openFileDialog1.Filter = "exe files (*.exe)|*.exe";
             openFileDialog1.FilterIndex = 1;
