@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-    /// <summary>The client library (005): permission dialogs, recipients, identities, configuration, event log.</summary>
+    /// <summary>The client library: permission dialogs, recipients, identities, configuration, event log.</summary>
     public class ClientLibraryTests
     {
         private const string Owner = "owner@example.test";

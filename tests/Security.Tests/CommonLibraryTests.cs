@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-    /// <summary>The common library (004) on the rights-management stand-in, behind the trust check.</summary>
+    /// <summary>The common library on the rights-management stand-in, behind the trust check.</summary>
     public class CommonLibraryTests
     {
         private readonly IrmSession _session;

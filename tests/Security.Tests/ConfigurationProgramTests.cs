@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-    /// <summary>The configuration program (002).</summary>
+    /// <summary>The configuration program.</summary>
     public class ConfigurationProgramTests
     {
         private const string Drm = @"Software\Microsoft\Office\16.0\Common\DRM";

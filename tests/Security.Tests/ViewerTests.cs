@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-    /// <summary>The viewer (001) on unprotected PDFs, from its start and through its window.</summary>
+    /// <summary>The viewer on unprotected PDFs, from its start and through its window.</summary>
     public class ViewerTests
     {
         private static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ERMPDFViewer_Evviria.exe");
