@@ -62,8 +62,7 @@ namespace Intel.Security.Erm.Common.Policy
             XmlDocument xrmlDocument = new XmlDocument();
             xrmlDocument.XmlResolver = null;
             xrmlDocument.LoadXml(xrml);
-            EnterpriseXrMLPolicy policy = new EnterpriseXrMLPolicy(xrmlDocument);
-            return policy;
+            return new EnterpriseXrMLPolicy(xrmlDocument);
         }
 
         #endregion

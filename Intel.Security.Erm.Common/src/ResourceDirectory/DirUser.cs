@@ -26,8 +26,7 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
         public static new DirUser Create(IIdentity identity)
         {
             DirectoryObject dirObj = DirectoryObject.Create(identity);
-            DirUser dirUserObj = new DirUser(dirObj.Entry);
-            return dirUserObj;
+            return new DirUser(dirObj.Entry);
         }
 
         /// <summary>

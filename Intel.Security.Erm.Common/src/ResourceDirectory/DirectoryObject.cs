@@ -30,8 +30,7 @@ namespace Intel.Security.Erm.Common.ResourceDirectory
 
         public static DirectoryObject Create()
         {
-            DirectoryObject dirObj = DirectoryObject.Create(WindowsIdentity.GetCurrent());
-            return dirObj;
+            return DirectoryObject.Create(WindowsIdentity.GetCurrent());
         }
 
         public static DirectoryObject Create(IIdentity identity)
